@@ -257,7 +257,7 @@ return true;
                         }
                     }
 
-                    if (cmdLine.IndexOf("http://" + Utility.IpServerWelleren + ":" + Utility.PortaIp + "/", 0, StringComparison.CurrentCultureIgnoreCase) > 0 ||
+                    if (cmdLine.IndexOf("http://" + Utility.IpServerElea + ":" + Utility.PortaIp + "/", 0, StringComparison.CurrentCultureIgnoreCase) > 0 ||
                         cmdLine.IndexOf("-Embedding", 0, StringComparison.CurrentCultureIgnoreCase) > 0)
                     {
                         if (Utility.GetProcessOwner(proc.Id) == Environment.UserName)
@@ -310,8 +310,8 @@ return true;
 
                     if (modVecchiaPage)
                     {
-                        var protocolloUtilizzato = Utility.IpServerWelleren.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
-                        var url = string.Format(@"{2}://{0}:{1}/", Utility.IpServerWelleren, Utility.PortaIp, protocolloUtilizzato);
+                        var protocolloUtilizzato = Utility.IpServerElea.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
+                        var url = string.Format(@"{2}://{0}:{1}/", Utility.IpServerElea, Utility.PortaIp, protocolloUtilizzato);
 
                         Process process = new Process();
                         process.StartInfo.Arguments = "--app=" + url + " --new-window";
@@ -337,8 +337,8 @@ return true;
 
                         if (vecchiaPage)
                         {
-                            var protocolloUtilizzato = Utility.IpServerWelleren.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
-                            var url = string.Format(@"{2}://{0}:{1}/", Utility.IpServerWelleren, Utility.PortaIp, protocolloUtilizzato);
+                            var protocolloUtilizzato = Utility.IpServerElea.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
+                            var url = string.Format(@"{2}://{0}:{1}/", Utility.IpServerElea, Utility.PortaIp, protocolloUtilizzato);
 
                             Process process = new Process();
                             process.StartInfo.FileName = browser;
@@ -355,8 +355,8 @@ return true;
                                 if (Activator.CreateInstance(strType) is SHDocVw.InternetExplorer objIe)
                                 {
                                     object oEmpty = string.Empty;
-                                    var protocolloUtilizzato = Utility.IpServerWelleren.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
-                                    object urlRetrieval = string.Format(@"{2}://{0}:{1}/", Utility.IpServerWelleren, Utility.PortaIp, protocolloUtilizzato);
+                                    var protocolloUtilizzato = Utility.IpServerElea.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
+                                    object urlRetrieval = string.Format(@"{2}://{0}:{1}/", Utility.IpServerElea, Utility.PortaIp, protocolloUtilizzato);
                                     objIe.AddressBar = false;
                                     objIe.MenuBar = false;
                                     objIe.ToolBar = 0;
@@ -376,8 +376,8 @@ return true;
                                         cmdLine += (string)moResult["CommandLine"];
                                     }
                                 }
-                                var protocolloUtilizzato = Utility.IpServerWelleren.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
-                                var myInstanceUrl = string.Format(@"{2}://{0}:{1}/", Utility.IpServerWelleren, Utility.PortaIp, protocolloUtilizzato);
+                                var protocolloUtilizzato = Utility.IpServerElea.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
+                                var myInstanceUrl = string.Format(@"{2}://{0}:{1}/", Utility.IpServerElea, Utility.PortaIp, protocolloUtilizzato);
                                 if (cmdLine.IndexOf(myInstanceUrl, 0, StringComparison.CurrentCultureIgnoreCase) > 0 ||
                                     cmdLine.IndexOf("-Embedding", 0, StringComparison.CurrentCultureIgnoreCase) > 0)
                                 {
@@ -411,8 +411,8 @@ return true;
 
         private void LanciaPagheWebV2()
         {
-            var protocolloUtilizzato = Utility.IpServerWelleren.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
-            var url = string.Format(@"{2}://{0}:{1}/", Utility.IpServerWelleren, Utility.PortaIp, protocolloUtilizzato);
+            var protocolloUtilizzato = Utility.IpServerElea.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";
+            var url = string.Format(@"{2}://{0}:{1}/", Utility.IpServerElea, Utility.PortaIp, protocolloUtilizzato);
 
             Process process = new Process();
             process.StartInfo.Arguments = url + ",\"MiveRix\"";

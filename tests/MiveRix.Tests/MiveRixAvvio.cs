@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Security;
+using System.Threading;
+using Xunit;
+
+namespace MiveRix.Tests
+{
+    /// <summary>
+    /// Starts MiveRix.exe as its users start it, in a scratch folder of its own (HOME, machine
+    /// registry, working directory and a copy of the program, so that its log is its own), and
+    /// answers its windows from the keyboard with xdotool (the run's Xvfb).
+    /// </summary>
+    internal sealed class MiveRixAvvio : IDisposable
+    {
+        private readonly string _cartella = Path.Combine(Path.GetTempPath(), "miverix-" + Guid.NewGuid().ToString("N"));
+        private Process _processo;
+
+        private string Prog => Path.Combine(_cartella, "prog");
+        private string Lavoro => Path.Combine(_cartella, "lavoro");
+        private string Registro => Path.Combine(_cartella, "registro");
+
+        public MiveRixAvvio()
+        {
+            Directory.CreateDirectory(Prog);
+            Directory.CreateDirectory(Lavoro);
+            Directory.CreateDirectory(Path.Combine(Registro, "LocalMachine/software/clients/startmenuinternet"));
+            foreach (var file in Directory.GetFiles(Path.GetDirectoryName(typeof(frmPagheWeb).Assembly.Location)))
+                File.Copy(file, Path.Combine(Prog, Path.GetFileName(file)));
+        }
+
+        public string[] AvviiBrowser
+        {
+            get
+            {
+                var log = Path.Combine(Lavoro, "chrome-stub.log");
+                return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+            }
+        }
+
+        public string LogProgramma => File.ReadAllText(Path.Combine(Prog, "MiveRix.log"));
+
+        public void ChromeInstallato() => Directory.CreateDirectory(Path.Combine(Registro, "LocalMachine/software/clients/startmenuinternet/google chrome"));
+
+        public void ForzaChrome() => File.WriteAllText(Path.Combine(Lavoro, @"c:\gb\forzachrome.gb"), "");
+
+        /// <summary>A string value in the machine registry (radice: LocalMachine or ClassesRoot), as Mono stores it.</summary>
+        public void Chiave(string radice, string percorso, string nome, string valore)
+        {
+            var dir = Path.Combine(Registro, radice, percorso.ToLowerInvariant().Replace('\\', '/'));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "values.xml"),
+                $"<values>\n<value name=\"{SecurityElement.Escape(nome)}\"\ntype=\"string\">{SecurityElement.Escape(valore)}</value>\n</values>\n");
+        }
+
+        public void Avvia(string argomenti)
+        {
+            var psi = new ProcessStartInfo("mono", $"\"{Path.Combine(Prog, "MiveRix.exe")}\" {argomenti}")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Lavoro,
+            };
+            psi.EnvironmentVariables["HOME"] = Path.Combine(_cartella, "home");
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Registro;
+            psi.EnvironmentVariables["CHROME_STUB_LOG"] = Path.Combine(Lavoro, "chrome-stub.log");
+            _processo = Process.Start(psi);
+        }
+
+        /// <summary>Waits for the visible window with this title, presses Enter on it and waits for it to go.</summary>
+        public void Premi(string titolo)
+        {
+            var finestra = Xdotool($"search --sync --onlyvisible --name \"^{titolo}$\"").Split('\n')[0];
+            Thread.Sleep(500);
+            Xdotool("key Return");
+            for (var i = 0; i < 50 && Xdotool($"search --onlyvisible --name \"^{titolo}$\"").Contains(finestra); i++)
+                Thread.Sleep(200);
+        }
+
+        public void Fine()
+        {
+            Assert.True(_processo.WaitForExit(30000), "MiveRix non è terminato");
+        }
+
+        private static string Xdotool(string argomenti)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("xdotool", argomenti) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var testo = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(30000))
+                {
+                    p.Kill();
+                    throw new TimeoutException("Nessuna finestra: xdotool " + argomenti);
+                }
+                return testo.Result.Trim();
+            }
+        }
+
+        public void Dispose()
+        {
+            if (_processo != null && !_processo.HasExited) _processo.Kill();
+            Directory.Delete(_cartella, true);
+        }
+    }
+}
