@@ -16,7 +16,7 @@ namespace MiveRix.Tests
             {
                 m.ChromeInstallato();
                 m.Avvia("ServerElea=127.0.0.1,PortaIp=8080");
-                m.Premi(Configurazione);
+                m.Premi(Configurazione, true);
                 m.Premi(Messaggio);
                 m.Premi("Scelta browser");
                 m.Fine();
@@ -37,7 +37,7 @@ namespace MiveRix.Tests
             {
                 m.ForzaChrome();
                 m.Avvia("");
-                m.Premi(Configurazione);
+                m.Premi(Configurazione, true);
                 m.Premi(Messaggio);
                 m.Fine();
                 Assert.Equal(new[] { "--app=https://paghe.server.example:443/ --new-window" }, m.AvviiBrowser);
@@ -52,7 +52,7 @@ namespace MiveRix.Tests
                 m.Chiave("LocalMachine", @"SOFTWARE\Microsoft\Internet Explorer", "svcVersion", "9.0.8112.16421");
                 m.Chiave("ClassesRoot", @"HTTP\shell\open\command", "", "\"chrome.exe\" -- \"%1\"");
                 m.Avvia("ServerElea=paghe.example,PortaIp=8443");
-                m.Premi(Configurazione);
+                m.Premi(Configurazione, true);
                 m.Premi(Messaggio);
                 m.Fine();
                 Assert.Equal(new[] { "--app=https://paghe.example:8443/ --new-window" }, m.AvviiBrowser);
@@ -67,7 +67,7 @@ namespace MiveRix.Tests
                 m.Chiave("LocalMachine", @"SOFTWARE\Microsoft\Internet Explorer", "svcVersion", "11.0.9600.19596");
                 m.Chiave("ClassesRoot", @"HTTP\shell\open\command", "", "\"chrome.exe\" -- \"%1\"");
                 m.Avvia("ServerElea=paghe.example,PortaIp=8443");
-                m.Premi(Configurazione);
+                m.Premi(Configurazione, true);
                 m.Premi(Messaggio);
                 m.Premi(Messaggio); // Internet Explorer via COM, che Mono non ha: "Errore durante l'apertura"
                 m.Fine();

@@ -68,14 +68,23 @@ namespace MiveRix.Tests
             _processo = Process.Start(psi);
         }
 
-        /// <summary>Waits for the visible window with this title, presses Enter on it and waits for it to go.</summary>
-        public void Premi(string titolo)
+        /// <summary>
+        /// Waits for the visible window with this title and presses Enter on it; a message box is
+        /// pressed again until it goes (a key sent before it takes the focus is lost).
+        /// </summary>
+        public void Premi(string titolo, bool finestraPrincipale = false)
         {
-            var finestra = Xdotool($"search --sync --onlyvisible --name \"^{titolo}$\"").Split('\n')[0];
-            Thread.Sleep(500);
-            Xdotool("key Return");
-            for (var i = 0; i < 50 && Xdotool($"search --onlyvisible --name \"^{titolo}$\"").Contains(finestra); i++)
-                Thread.Sleep(200);
+            var cerca = $"search --onlyvisible --name \"^{titolo}$\"";
+            var finestra = Xdotool(cerca.Replace("search", "search --sync")).Split('\n')[0];
+            for (var i = 0; i < 5; i++)
+            {
+                Thread.Sleep(500);
+                Xdotool($"windowfocus --sync {finestra} key Return");
+                if (finestraPrincipale) return;
+                for (var j = 0; j < 15 && Xdotool(cerca).Contains(finestra); j++)
+                    Thread.Sleep(200);
+                if (!Xdotool(cerca).Contains(finestra)) return;
+            }
         }
 
         public void Fine()
