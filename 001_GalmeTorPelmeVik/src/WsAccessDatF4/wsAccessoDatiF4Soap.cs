@@ -22,7 +22,7 @@ namespace GalmeTor.PelmeVik.WsAccessDatF4
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GB_Execute_Query_DS", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
-        System.Data.DataSet GB_Execute_Query_DS(string query, string pwd, ref string retError);
+        System.Data.DataSet GB_Execute_Query_DS(string query, string pwd, out string retError);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GB_Execute_View", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]

@@ -35,8 +35,8 @@ namespace GalmeTor.PelmeVik.WsAccessDatF4 {
             return base.Channel.GB_Execute_Query(query, pwd);
         }
 
-        public System.Data.DataSet GB_Execute_Query_DS(string query, string pwd, ref string retError) {
-            return base.Channel.GB_Execute_Query_DS(query, pwd, ref retError);
+        public System.Data.DataSet GB_Execute_Query_DS(string query, string pwd, out string retError) {
+            return base.Channel.GB_Execute_Query_DS(query, pwd, out retError);
         }
 
         public string GB_Execute_View(string viewName, string whereCondition, string pwd) {
