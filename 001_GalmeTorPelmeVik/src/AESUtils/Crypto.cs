@@ -36,7 +36,9 @@ namespace GalmeTor.PelmeVik.AESUtils
             using (var aes = Aes.Create())
             {
                 aes.Key = Chiave(sharedSecret);
-                aes.IV = new ArraySegment<byte>(dati, 0, 16).ToArray();
+                var iv = new byte[16];
+                Array.Copy(dati, iv, iv.Length);
+                aes.IV = iv;
                 using (var cs = new CryptoStream(new MemoryStream(dati, 16, dati.Length - 16), aes.CreateDecryptor(), CryptoStreamMode.Read))
                 using (var sr = new StreamReader(cs, Encoding.UTF8))
                 {

@@ -1,10 +1,9 @@
 using GalmeTor.PelmeVik.AESUtils;
 using GalmeTor.PelmeVik.Controller;
 using GalmeTor.PelmeVik.DAL;
-using GalmeTor.PelmeVik.DTO;
-using GalmeTor.PelmeVik.EventArguments;
 using GalmeTor.PelmeVik.ObjectModel;
 using GalmeTor.PelmeVik.Utils;
+using MiveRix.RegistryUtils;
 using GalmeTor.PelmeVik.wsGbCloudService;
 using Newtonsoft.Json;
 using System;
@@ -877,7 +876,7 @@ namespace GalmeTor.PelmeVik.Forms
 
                         ServiceMethod2Request request = new ServiceMethod2Request { Param1 = _user.Username.ToUpper() };
 
-                        retVar = wsDataCenter.ServiceMethod2(request).Result;
+                        retVar = wsDataCenter.ServiceMethod2(request).ReturnStatus;
                     }
                     else
                     {
@@ -887,7 +886,7 @@ namespace GalmeTor.PelmeVik.Forms
 
                         ServiceMethod2Request request = new ServiceMethod2Request { Param1 = Crypto.EncryptStringAES(_user.Username.ToUpper(), _sharedSecret) };
 
-                        retVar = wsDataCenter.ServiceMethod2(request).Result;
+                        retVar = wsDataCenter.ServiceMethod2(request).ReturnStatus;
                     }
 
                 }

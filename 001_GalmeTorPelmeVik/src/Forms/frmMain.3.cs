@@ -1,5 +1,4 @@
 using GalmeTor.PelmeVik.Controller;
-using GalmeTor.PelmeVik.ControllerServiceReference;
 using GalmeTor.PelmeVik.ObjectModel;
 using GalmeTor.PelmeVik.Properties;
 using Newtonsoft.Json;

@@ -4,6 +4,7 @@ using GalmeTor.PelmeVik.PelmeVikService;
 using GalmeTor.PelmeVik.ObjectModel;
 using GalmeTor.PelmeVik.Properties;
 using GalmeTor.PelmeVik.Utils;
+using MiveRix.RegistryUtils;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -214,8 +215,9 @@ namespace GalmeTor.PelmeVik.Forms
           PelmeVikServiceSoapClient cloudStartServiceSoapClient = new PelmeVikServiceSoapClient();
           cloudStartServiceSoapClient.Endpoint.Address = new EndpointAddress(string.Format("http://{0}/CloudServices/PelmeVikService.asmx", (object) this._user.CloudIpAddress));
           ServiceMethod1Request request = new ServiceMethod1Request();
-          request.Param1 = AESUtils.Crypto.EncryptStringAES(this._user.Username, this._sharedSecret);
-          request.Param2 = AESUtils.Crypto.EncryptStringAES(this.txtPassword.Text.Length > 0 ? this.txtPassword.Text : this._user.Password, this._sharedSecret);
+          request.Req = new RequestModel();
+          request.Req.Param1 = AESUtils.Crypto.EncryptStringAES(this._user.Username, this._sharedSecret);
+          request.Req.Param2 = AESUtils.Crypto.EncryptStringAES(this.txtPassword.Text.Length > 0 ? this.txtPassword.Text : this._user.Password, this._sharedSecret);
           if (this._launcher != null)
           {
             if (forzadisconnessione)
@@ -230,7 +232,7 @@ namespace GalmeTor.PelmeVik.Forms
           ServiceMethod1Response serviceMethod1Response = cloudStartServiceSoapClient.ServiceMethod1(request);
           Cursor.Current = Cursors.Default;
           SplashForm.CloseWithCursor();
-          if (serviceMethod1Response.Result == "OK")
+          if (serviceMethod1Response.ReturnMessage == "OK")
             this.EnableLogin();
           else
             MessageBox.Show((IWin32Window) this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -647,7 +649,7 @@ namespace GalmeTor.PelmeVik.Forms
     {
       try
       {
-        Size displayResolution = this.GetDisplayResolution();
+        Size displayResolution = GetDisplayResolution();
         return displayResolution.Width.ToString() + "x" + displayResolution.Height.ToString();
       }
       catch (Exception ex)

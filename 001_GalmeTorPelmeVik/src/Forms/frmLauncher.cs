@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using GalmeTor.PelmeVik.ObjectModel;
+
+namespace GalmeTor.PelmeVik.Forms
+{
+    /// <summary>
+    /// The remote-desktop window: Rc is connected to the user's cloud server with the user's credentials.
+    /// </summary>
+    public partial class frmLauncher : Form
+    {
+        public frmLauncher()
+        {
+            InitializeComponent();
+        }
+
+        public frmLauncher(UtenteCloud utente, string username, string password) : this()
+        {
+            Text = "GB Cloud - " + username;
+            Rc.Server = utente.CloudIpAddress;
+            Rc.AdvancedSettings9.RDPPort = utente.Porta;
+            Rc.UserName = username;
+            Rc.Domain = utente.Domain;
+            Rc.AdvancedSettings9.ClearTextPassword = password;
+        }
+
+        private void frmLauncher_Shown(object sender, EventArgs e)
+        {
+            Rc.Connect();
+        }
+
+        private void frmLauncher_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (Rc.Connected == 1)
+                Rc.RequestClose();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GalmeTor.PelmeVik.Utils
+{
+    public static class OSInfo
+    {
+        public static string Caption => Environment.OSVersion.VersionString;
+    }
+}
