@@ -44,6 +44,8 @@ foreach (var porta in Query("select distinct Porta from IndirizziIp_Cloud").Tabl
 
 app.Run(async ctx =>
 {
+    // one request per connection: the clients' pools never wait for a kept-alive one
+    ctx.Response.Headers.Connection = "close";
     var host = ctx.Request.Host.Host.ToLowerInvariant();
     var path = ctx.Request.Path.Value ?? "/";
     var body = await new StreamReader(ctx.Request.Body).ReadToEndAsync();

@@ -660,17 +660,22 @@ namespace GalmeTor.PelmeVik.Forms
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
-            int LogicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
-            int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
+            try
+            {
+                int LogicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
+                int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
 
-            var ScreenScalingFactor = Math.Round(PhysicalScreenHeight / (double)LogicalScreenHeight, 2);
-            if (percentage)
-                ScreenScalingFactor *= 100.0;
-
-            // The HDC must be released before the Graphics is disposed.
-            g.ReleaseHdc(desktop);
-            g.Dispose();
-            return ScreenScalingFactor;
+                var ScreenScalingFactor = Math.Round(PhysicalScreenHeight / (double)LogicalScreenHeight, 2);
+                if (percentage)
+                    ScreenScalingFactor *= 100.0;
+                return ScreenScalingFactor;
+            }
+            finally
+            {
+                // The HDC must be released before the Graphics is disposed, also when GetDeviceCaps fails.
+                g.ReleaseHdc(desktop);
+                g.Dispose();
+            }
         }
 
         /// <summary>

@@ -74,6 +74,8 @@ namespace GalmeTor.PelmeVik.Forms
             fsw.Created += fsw_Changed;
             fsw.Changed += fsw_Changed;
             ShadowControls.AddRange(new Control[] { pnlSx, pnlDx1, pnlDx2, pnlDx3, pnlDx4 });
+            // shown by VisualizzaMessaggioBackupProgrammato when a backup is scheduled
+            grbxMessaggio.Visible = false;
         }
 
         #region Method Section
