@@ -6,9 +6,6 @@ namespace MiveRix.Tests
     [Collection("Schermo")]
     public class LancioTests
     {
-        private const string Configurazione = "Paghe GB Web - Configurazione";
-        private const string Messaggio = "Paghe GB Web";
-
         [Fact]
         public void ConfiguraEAvvia_ScriveLeImpostazioniEApreChromeScelto_PoiAvviaSubito()
         {
@@ -16,15 +13,15 @@ namespace MiveRix.Tests
             {
                 m.ChromeInstallato();
                 m.Avvia("ServerElea=127.0.0.1,PortaIp=8080");
-                m.Premi(Configurazione, true);
-                m.Premi(Messaggio);
-                m.Premi("Scelta browser");
+                m.Clicca("Configura e avvia", true);
+                m.Clicca("OK");
+                m.Clicca("Yes");
                 m.Fine();
                 Assert.Equal(new[] { "--app=http://127.0.0.1:8080/ --new-window" }, m.AvviiBrowser);
 
                 // le impostazioni sono nel registro: il secondo avvio non mostra la configurazione
                 m.Avvia("ServerElea=127.0.0.1,PortaIp=8080");
-                m.Premi("Scelta browser");
+                m.Clicca("Yes");
                 m.Fine();
                 Assert.Equal(2, m.AvviiBrowser.Length);
             }
@@ -37,8 +34,8 @@ namespace MiveRix.Tests
             {
                 m.ForzaChrome();
                 m.Avvia("");
-                m.Premi(Configurazione, true);
-                m.Premi(Messaggio);
+                m.Clicca("Configura e avvia", true);
+                m.Clicca("OK");
                 m.Fine();
                 Assert.Equal(new[] { "--app=https://paghe.server.example:443/ --new-window" }, m.AvviiBrowser);
             }
@@ -52,8 +49,8 @@ namespace MiveRix.Tests
                 m.Chiave("LocalMachine", @"SOFTWARE\Microsoft\Internet Explorer", "svcVersion", "9.0.8112.16421");
                 m.Chiave("ClassesRoot", @"HTTP\shell\open\command", "", "\"chrome.exe\" -- \"%1\"");
                 m.Avvia("ServerElea=paghe.example,PortaIp=8443");
-                m.Premi(Configurazione, true);
-                m.Premi(Messaggio);
+                m.Clicca("Configura e avvia", true);
+                m.Clicca("OK");
                 m.Fine();
                 Assert.Equal(new[] { "--app=https://paghe.example:8443/ --new-window" }, m.AvviiBrowser);
             }
@@ -67,9 +64,9 @@ namespace MiveRix.Tests
                 m.Chiave("LocalMachine", @"SOFTWARE\Microsoft\Internet Explorer", "svcVersion", "11.0.9600.19596");
                 m.Chiave("ClassesRoot", @"HTTP\shell\open\command", "", "\"chrome.exe\" -- \"%1\"");
                 m.Avvia("ServerElea=paghe.example,PortaIp=8443");
-                m.Premi(Configurazione, true);
-                m.Premi(Messaggio);
-                m.Premi(Messaggio); // Internet Explorer via COM, che Mono non ha: "Errore durante l'apertura"
+                m.Clicca("Configura e avvia", true);
+                m.Clicca("OK");
+                m.Clicca("OK"); // Internet Explorer via COM, che Mono non ha: "Errore durante l'apertura"
                 m.Fine();
                 Assert.Empty(m.AvviiBrowser);
                 Assert.Contains("ERROR", m.LogProgramma);

@@ -11,7 +11,7 @@ namespace MiveRix.Tests
     /// <summary>
     /// Starts MiveRix.exe as its users start it, in a scratch folder of its own (HOME, machine
     /// registry, working directory and a copy of the program, so that its log is its own), and
-    /// answers its windows from the keyboard with xdotool (the run's Xvfb).
+    /// clicks the buttons of its windows with xdotool (the run's Xvfb).
     /// </summary>
     internal sealed class MiveRixAvvio : IDisposable
     {
@@ -69,18 +69,18 @@ namespace MiveRix.Tests
         }
 
         /// <summary>
-        /// Waits for the visible window with this title and presses Enter on it; a message box is
-        /// pressed again until it goes (a key sent before it takes the focus is lost).
+        /// Waits for the visible button with this text and clicks it; a message box's button is
+        /// clicked again until it goes (a click that comes before the box is ready is lost).
         /// </summary>
-        public void Premi(string titolo, bool finestraPrincipale = false)
+        public void Clicca(string pulsante, bool restaVisibile = false)
         {
-            var cerca = $"search --onlyvisible --name \"^{titolo}$\"";
+            var cerca = $"search --onlyvisible --name \"^{pulsante}$\"";
             var finestra = Xdotool(cerca.Replace("search", "search --sync")).Split('\n')[0];
             for (var i = 0; i < 5; i++)
             {
                 Thread.Sleep(500);
-                Xdotool($"windowfocus --sync {finestra} key Return");
-                if (finestraPrincipale) return;
+                Xdotool($"mousemove --window {finestra} 5 5 click 1");
+                if (restaVisibile) return;
                 for (var j = 0; j < 15 && Xdotool(cerca).Contains(finestra); j++)
                     Thread.Sleep(200);
                 if (!Xdotool(cerca).Contains(finestra)) return;
@@ -89,7 +89,8 @@ namespace MiveRix.Tests
 
         public void Fine()
         {
-            Assert.True(_processo.WaitForExit(30000), "MiveRix non è terminato");
+            Assert.True(_processo.WaitForExit(30000), "MiveRix non è terminato; finestre: " +
+                Xdotool("search --onlyvisible --name . getwindowname %@").Replace('\n', '|'));
         }
 
         private static string Xdotool(string argomenti)
