@@ -1,11 +1,12 @@
 // Stand-in for the AutoUpdater.NET library (not served by NuGet here): just the members PelmeVik
 // calls. Start(url) really reads the update feed (<item><version/><url/><changelog/><mandatory/></item>)
-// and compares its version with the running program's; the result goes to CheckForUpdateEvent, or,
+// and compares its version with the calling program's; the result goes to CheckForUpdateEvent, or,
 // with no handler, to a message box. It installs nothing.
 using System;
 using System.Globalization;
 using System.Net;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
@@ -31,11 +32,12 @@ namespace AutoUpdaterDotNET
         public static CultureInfo CurrentCulture { get; set; }
         public static event CheckForUpdateEventHandler CheckForUpdateEvent;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Start(string appCast)
         {
             var args = new UpdateInfoEventArgs
             {
-                InstalledVersion = (Assembly.GetEntryAssembly() ?? Assembly.GetCallingAssembly()).GetName().Version
+                InstalledVersion = Assembly.GetCallingAssembly().GetName().Version
             };
             try
             {

@@ -1,5 +1,5 @@
 -- Stand-in data of the data service: the tables and columns that PelmeVik's DalWrapper queries,
--- seeded with a user for each job. Passwords are plain test values; giulia.md5's is md5('Segreta-2024'), luca.scaduta used 'Vecchia-Pass1!' before.
+-- seeded with a user for each job. Passwords are plain test values; giulia.md5's is md5('Segreta-2024'), nadia.cambio used 'Vecchia-Pass1!' before.
 CREATE TABLE IndirizziIp_Cloud (Id INTEGER PRIMARY KEY, IndirizzoIp TEXT, IndirizzoIpPrivato TEXT, Porta INTEGER,
   TipoCloud TEXT, Dominio TEXT, DominioDC TEXT, Abilitato INTEGER, Note TEXT, IsServerInManutenzione INTEGER,
   MessaggioManutenzione TEXT, CopiaInCorso INTEGER, Programmato INTEGER, GiornoBackup INTEGER, OraBackup TEXT,
@@ -46,7 +46,9 @@ INSERT INTO Utenti_Tsc VALUES
  (6, 4, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-spento.example', 1, NULL),
  (7, 5, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-manutenzione.example', 1, NULL),
  (8, 6, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-backup.example', 1, NULL),
- (9, 7, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-programmato.example', 1, NULL);
+ (9, 7, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-programmato.example', 1, NULL),
+ (10, 1, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-aruba.example', 1, NULL),
+ (11, 1, 'LIC001', 'C:\GB\gb.exe', 'C:\GB', 'RSS', 'cloud-aruba.example', 1, NULL);
 
 INSERT INTO Utenti_Tsc_Dettaglio VALUES
  ('mario.rossi', 'Password1!', NULL, 0, 1, 1, 'LIC001', 'Sabato il cloud resterà spento dalle 8 alle 12.', '2099-12-31 00:00:00', NULL),
@@ -57,7 +59,12 @@ INSERT INTO Utenti_Tsc_Dettaglio VALUES
  ('sara.serveroff', 'Sara-2024!', NULL, 0, 6, 1, 'LIC001', NULL, NULL, NULL),
  ('marco.manutenzione', 'Marco-2024!', NULL, 0, 7, 1, 'LIC001', NULL, NULL, NULL),
  ('elena.backup', 'Elena-2024!', NULL, 0, 8, 1, 'LIC001', NULL, NULL, NULL),
- ('franco.programmato', 'Franco-2024!', NULL, 0, 9, 1, 'LIC001', NULL, NULL, NULL);
+ ('franco.programmato', 'Franco-2024!', NULL, 0, 9, 1, 'LIC001', NULL, NULL, NULL),
+ ('carla.collegata', 'Carla-2024!', NULL, 0, 10, 1, 'LIC001', NULL, NULL, NULL),
+ ('nadia.cambio', 'Nadia-2024!', NULL, 0, 11, 1, 'LIC001', NULL, NULL, NULL);
+
+INSERT INTO Utenti_Tsc_Sessioni (IdTsc, Username, IpCloud, DataSessione, NomePc, SessioneAttiva) VALUES
+ (10, 'carla.collegata', 'cloud-aruba.example', '2026-12-01 09:00:00', 'PC-UFFICIO-2', 1);
 
 INSERT INTO Utenti_Tsc_CredenzialiStorico (licenza, username, password, dataModifica) VALUES
- ('LIC001', 'luca.scaduta', '804a7b91d4b8b0e24db728812893087a', '2024-01-10 10:00:00');
+ ('LIC001', 'nadia.cambio', '804a7b91d4b8b0e24db728812893087a', '2024-01-10 10:00:00');
