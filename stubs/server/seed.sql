@@ -1,5 +1,5 @@
 -- Stand-in data of the data service: the tables and columns that PelmeVik's DalWrapper queries,
--- seeded with a user for each job. Passwords are plain test values; giulia.md5's is md5('Segreta-2024'), nadia.cambio used 'Vecchia-Pass1!' before.
+-- seeded with a user for each job. Passwords are plain test values; giulia.md5's is md5('Segreta-2024'), carla.collegata used 'Vecchia-Pass1!' before.
 CREATE TABLE IndirizziIp_Cloud (Id INTEGER PRIMARY KEY, IndirizzoIp TEXT, IndirizzoIpPrivato TEXT, Porta INTEGER,
   TipoCloud TEXT, Dominio TEXT, DominioDC TEXT, Abilitato INTEGER, Note TEXT, IsServerInManutenzione INTEGER,
   MessaggioManutenzione TEXT, CopiaInCorso INTEGER, Programmato INTEGER, GiornoBackup INTEGER, OraBackup TEXT,
@@ -67,4 +67,4 @@ INSERT INTO Utenti_Tsc_Sessioni (IdTsc, Username, IpCloud, DataSessione, NomePc,
  (10, 'carla.collegata', 'cloud-aruba.example', '2026-12-01 09:00:00', 'PC-UFFICIO-2', 1);
 
 INSERT INTO Utenti_Tsc_CredenzialiStorico (licenza, username, password, dataModifica) VALUES
- ('LIC001', 'nadia.cambio', '804a7b91d4b8b0e24db728812893087a', '2024-01-10 10:00:00');
+ ('LIC001', 'carla.collegata', '804a7b91d4b8b0e24db728812893087a', '2024-01-10 10:00:00');

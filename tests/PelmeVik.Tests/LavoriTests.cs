@@ -15,6 +15,8 @@ namespace PelmeVik.Tests
         public void Avvio_ScriveLeOpzioni_MostraDisconnesso_RileggeLeCredenzialiSalvate()
         {
             File.Delete(OpzioniManager.PathFileOpzioni);
+            // a new start: the options manager is made again
+            typeof(OpzioniManager).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             using (var p = new PelmeVikAvvio())
             {
                 Assert.True(File.Exists(OpzioniManager.PathFileOpzioni));

@@ -25,11 +25,25 @@ namespace PelmeVik.Tests
         public PelmeVikAvvio()
         {
             ModalitaAvvio.Assistenza = false;
+            ImpostazioniDiProva();
             OpzioniManager.Instance.Carica();
             Form = new frmMain();
             Form.Show();
             // the connection test that FormLoad starts ends its first pass
             Attendi(() => !Controllo<bool>("_primaVolta") && Controllo<Button>("cmdAggiornaTest").Enabled, 90);
+        }
+
+        /// <summary>
+        /// PelmeVik's settings as the tests run it: the run's public address counts as internal, and the
+        /// support programs are the stand-ins of stubs/programs (on the run's PATH).
+        /// </summary>
+        public static void ImpostazioniDiProva()
+        {
+            var impostazioni = (System.Configuration.SettingsBase)typeof(frmMain).Assembly.GetType("GalmeTor.PelmeVik.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            impostazioni["IndirizzoIpInterno"] = "127.0.0.1";
+            impostazioni["PathControlloRemoto"] = "ControlloRemoto";
+            impostazioni["PathGBSupporto"] = "GBSupporto";
         }
 
         public T Controllo<T>(string nome) => Campo<T>(Form, nome);
@@ -110,9 +124,8 @@ namespace PelmeVik.Tests
             foreach (var timer in new[] { "tmrConnessione", "timerCheckSession", "timer", "tmrCapsLock" })
                 Controllo<System.Windows.Forms.Timer>(timer).Enabled = false;
             Attendi(() => Controllo<Button>("cmdAggiornaTest").Enabled, 60);
-            if (GalmeTor.PelmeVik.Utils.Utils.SessioneAttiva)
-                Controllo<Button>("cmdTerminaSessione").PerformClick();
-            Form.Dispose();
+            // as the user closes it: an open session ends and the folder watchers stop
+            Form.Close();
         }
     }
 }

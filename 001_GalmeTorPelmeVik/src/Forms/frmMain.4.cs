@@ -442,6 +442,7 @@ namespace GalmeTor.PelmeVik.Forms
                 DisconnettiSessione();
             _timerUpdate.Stop();
             notifyIcon.Visible = false;
+            fsw.Dispose();
             foreach (var watcher in new[] { _controllaFile, _controllaTelematici, _controllaMessaggi, _controllaFatturaElettronica, _controllaDownload, _controllaSupporto, _controllaServiziMassiviAde })
                 watcher.Dispose();
             try

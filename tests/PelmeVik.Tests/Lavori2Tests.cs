@@ -1,0 +1,281 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GalmeTor.PelmeVik.AESUtils;
+using GalmeTor.PelmeVik.Forms;
+using GalmeTor.PelmeVik.Utils;
+using Xunit;
+
+namespace PelmeVik.Tests
+{
+    /// <summary>PelmeVik's other jobs, one test each, then the error paths of the password change.</summary>
+    [Collection("Schermo")]
+    public class Lavori2Tests
+    {
+        [Fact]
+        public void PasswordScaduta_RifiutandoIlCambio_AzzeraLaScadenzaEApreLaSessione()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                var domanda = p.Rispondi("No");
+                p.Accedi("luca.scaduta", "Scaduta-2024!");
+                Assert.StartsWith("Per motivi di sicurezza", PelmeVikAvvio.Risultato(domanda));
+                Assert.Equal("Connesso", p.Stato);
+                Assert.Equal(0L, PelmeVikAvvio.Righe("select PasswordScaduta from Utenti_Tsc_Dettaglio where Username = 'luca.scaduta'")[0][0]);
+            }
+        }
+
+        [Fact]
+        public void ControlloSessione_DesktopRemotoChiuso_TornaAlLogin()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                p.Accedi("giulia.md5", "Segreta-2024");
+                p.Launcher.Rc.RequestClose();
+                p.Chiama("timerCheckSession_Tick", null, EventArgs.Empty);
+                Assert.Equal("Disconnesso", p.Stato);
+                Assert.Null(p.Launcher);
+            }
+        }
+
+        private static string CambiaPassword(PelmeVikAvvio p, string utente, string attuale, string nuova, string conferma)
+        {
+            p.Controllo<TextBox>("txtUtente").Text = utente;
+            var esito = p.Rispondi("OK");
+            var dialogo = p.Quando<frmCambiaPassword>(f =>
+            {
+                PelmeVikAvvio.Campo<TextBox>(f, "txtPasswordAttuale").Text = attuale;
+                PelmeVikAvvio.Campo<TextBox>(f, "txtNuovaPassword").Text = nuova;
+                PelmeVikAvvio.Campo<TextBox>(f, "txtConfermaPassword").Text = conferma;
+                PelmeVikAvvio.Campo<Button>(f, "cmdConferma").PerformClick();
+                if (f.Visible) f.Close();
+            });
+            p.Chiama("lblCambiaPassword_Click", null, EventArgs.Empty);
+            PelmeVikAvvio.Risultato(dialogo);
+            return PelmeVikAvvio.Risultato(esito);
+        }
+
+        [Fact]
+        public void CambiaPassword_SalvaLaNuovaInMD5ENelloStorico()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                Assert.Equal("La password è stata modificata.", CambiaPassword(p, "nadia.cambio", "Nadia-2024!", "Nuova-Pass24!", "Nuova-Pass24!"));
+                var md5 = new PasswordMD5().md5("Nuova-Pass24!");
+                Assert.Equal(md5, PelmeVikAvvio.Righe("select PasswordMD5 from Utenti_Tsc_Dettaglio where Username = 'nadia.cambio'")[0][0]);
+                Assert.NotEmpty(PelmeVikAvvio.Righe("select * from Utenti_Tsc_CredenzialiStorico where username = 'nadia.cambio' and password = '" + md5 + "'"));
+            }
+        }
+
+        [Theory]
+        [InlineData("Sbagliata-1!", "Altra-Pass24!", "Altra-Pass24!", "La password attuale non è corretta.")]
+        [InlineData("Carla-2024!", "Altra-Pass24!", "Altra-Pass25!", "La nuova password e la conferma non coincidono.")]
+        [InlineData("Carla-2024!", "Corta1!", "Corta1!", "La password deve essere lunga almeno 10 caratteri")]
+        [InlineData("Carla-2024!", "Vecchia-Pass1!", "Vecchia-Pass1!", "La password è già stata utilizzata in precedenza, sceglierne un'altra.")]
+        public void CambiaPassword_Rifiutato(string attuale, string nuova, string conferma, string atteso)
+        {
+            using (var p = new PelmeVikAvvio())
+                Assert.Equal(atteso, CambiaPassword(p, "carla.collegata", attuale, nuova, conferma));
+        }
+
+        [Fact]
+        public void PasswordDimenticata_UnTokenPerIndirizzoDiRecupero()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                p.Controllo<TextBox>("txtUtente").Text = "mario.rossi";
+                var esito = p.Rispondi("OK");
+                p.Chiama("lblPasswordDimenticata_Click", null, EventArgs.Empty);
+                var testo = PelmeVikAvvio.Risultato(esito);
+                Assert.StartsWith("Le istruzioni per reimpostare la password sono state inviate a:\n", testo);
+                Assert.Contains("\nstudio@rossi.example", testo);
+                Assert.Contains("\npaghe@rossi.example", testo);
+                var token = PelmeVikAvvio.Righe("select EmailRecupero from TokenResetPasswordCloud where username = 'mario.rossi'");
+                Assert.Equal(new[] { "paghe@rossi.example", "studio@rossi.example" }, token.Cast<System.Data.DataRow>().Select(r => (string)r[0]).OrderBy(x => x));
+
+                p.Controllo<TextBox>("txtUtente").Text = "giulia.md5";
+                esito = p.Rispondi("OK");
+                p.Chiama("lblPasswordDimenticata_Click", null, EventArgs.Empty);
+                Assert.StartsWith("Nessun indirizzo e-mail di recupero", PelmeVikAvvio.Risultato(esito));
+            }
+        }
+
+        [Fact]
+        public void MostraPassword_AlternaTestoInChiaroENascosto()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                var password = p.Controllo<TextBox>("txtPassword");
+                p.Chiama("picMostraPassword_Click", null, EventArgs.Empty);
+                Assert.Equal('\0', password.PasswordChar);
+                p.Chiama("picMostraPassword_Click", null, EventArgs.Empty);
+                Assert.Equal('•', password.PasswordChar);
+            }
+        }
+
+        [Fact]
+        public void TestConnessione_MostraVelocitaEQualita()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                p.Controllo<Label>("lblVelocita").Text = "";
+                p.Controllo<Button>("cmdAggiornaTest").PerformClick();
+                PelmeVikAvvio.Attendi(() => p.Controllo<Button>("cmdAggiornaTest").Enabled, 60);
+                Assert.StartsWith("Velocità Mbps: ", p.Controllo<Label>("lblVelocita").Text);
+                Assert.Equal("buona", p.Controllo<Label>("lblQualità").Text);
+            }
+        }
+
+        [Fact]
+        public void Opzioni_SalvaNelFileDelleImpostazioni()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                var dialogo = p.Quando<frmOpzioni>(f =>
+                {
+                    OpzioniManager.Instance.Opzioni.PathDownload = @"D:\Scaricati";
+                    PelmeVikAvvio.Campo<Button>(f, "cmdSalva").PerformClick();
+                });
+                p.Controllo<Button>("cmdOpzioni").PerformClick();
+                PelmeVikAvvio.Risultato(dialogo);
+                Assert.Contains(@"PathDownload ~ String ~ D:\Scaricati", File.ReadAllLines(OpzioniManager.PathFileOpzioni));
+            }
+        }
+
+        [Fact]
+        public void ControllaAggiornamenti_SegnalaLaVersioneNuova()
+        {
+            var feed = typeof(frmMain).GetField("xmlUrlUltimaVersione", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var originale = feed.GetValue(null);
+            using (var p = new PelmeVikAvvio())
+            {
+                try
+                {
+                    feed.SetValue(null, "https://updates.example/ftpnet/-update-/prova/PelmeVik.xml");
+                    var avviso = p.Rispondi("OK");
+                    p.Chiama("controllaAggiornamentiToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.Contains("9.9.9.9", PelmeVikAvvio.Risultato(avviso));
+                }
+                finally
+                {
+                    feed.SetValue(null, originale);
+                }
+            }
+        }
+
+        private static string Xdotool(string argomenti)
+        {
+            using (var x = Process.Start(new ProcessStartInfo("xdotool", argomenti) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var testo = x.StandardOutput.ReadToEndAsync();
+                if (!x.WaitForExit(60000)) x.Kill();
+                return testo.Result.Trim().Split('\n')[0];
+            }
+        }
+
+        private static string RigaDiComando(Process processo)
+        {
+            try { return File.ReadAllText($"/proc/{processo.Id}/cmdline").Replace('\0', ' '); } catch (Exception) { return ""; }
+        }
+
+        /// <summary>PelmeVik.exe as its user starts it (MiveRix.exe sits beside it), driven with xdotool.</summary>
+        [Fact]
+        public void AvviaPagheGB_AvviaMiveRixConLIndirizzoPaghe()
+        {
+            var exe = Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "PelmeVik.exe");
+            using (var pelmevik = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false }))
+            {
+                try
+                {
+                    // "non è stato avviato dal percorso corretto ... continuare?"
+                    Xdotool("mousemove --window " + Xdotool("search --sync --onlyvisible --name ^Yes$") + " 5 5 click 1");
+                    Xdotool("windowfocus --sync " + Xdotool("search --sync --onlyvisible --name \"^GalmeTor | CloudStart$\"") + " key End key --repeat 40 BackSpace type mario.rossi");
+                    Xdotool("mousemove --window " + Xdotool("search --sync --onlyvisible --name \"^Avvia Paghe GB$\"") + " 5 5 click 1");
+                    string riga = null;
+                    PelmeVikAvvio.Attendi(() => (riga = Process.GetProcesses().Select(RigaDiComando).FirstOrDefault(c => c.Contains("MiveRix.exe"))) != null, 60);
+                    Assert.EndsWith("MiveRix.exe ServerElea=paghe.rossi.example,PortaIp=8443 ", riga);
+                }
+                finally
+                {
+                    foreach (var processo in Process.GetProcesses().Where(x => RigaDiComando(x).Contains("MiveRix.exe")))
+                        processo.Kill();
+                    pelmevik.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void AccessoAssistenza_ApreLaSessioneConLeCredenzialiDiSupporto()
+        {
+            File.WriteAllText(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb", "");
+            try
+            {
+                using (var p = new PelmeVikAvvio())
+                {
+                    Assert.True(p.Controllo<CheckBox>("chkAssistenzaGB").Visible);
+                    p.Controllo<TextBox>("txtUtente").Text = "anna.azure";
+                    var dialogo = p.Quando<frmCredenzialiAssistenza>(f =>
+                    {
+                        PelmeVikAvvio.Campo<TextBox>(f, "txtUtenteAssistenza").Text = "assistenza.gb";
+                        PelmeVikAvvio.Campo<TextBox>(f, "txtPwdAssistenza").Text = "Supporto-1";
+                        PelmeVikAvvio.Campo<Button>(f, "cmdConferma").PerformClick();
+                    });
+                    p.Controllo<CheckBox>("chkAssistenzaGB").Checked = true;
+                    PelmeVikAvvio.Risultato(dialogo);
+                    Assert.Equal("Connesso", p.Stato);
+                    Assert.Equal("assistenza.gb", p.Launcher.Rc.UserName);
+                    Assert.Equal("Supporto-1", p.Launcher.Rc.AdvancedSettings9.ClearTextPassword);
+                }
+            }
+            finally
+            {
+                File.Delete(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb");
+                ModalitaAvvio.Assistenza = false;
+            }
+        }
+
+        [Fact]
+        public void CartellaMessaggi_MostraIlTestoDelNuovoMessaggio()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                var messaggio = p.Rispondi("OK");
+                File.WriteAllText(Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "Avviso.txt"), "Il backup di ieri è disponibile.");
+                Assert.Equal("Il backup di ieri è disponibile.", PelmeVikAvvio.Risultato(messaggio));
+            }
+        }
+
+        [Fact]
+        public void RichiestaChiusuraPerAggiornamento_AccettataChiudeLaSessioneERisponde()
+        {
+            File.Delete(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok");
+            using (var p = new PelmeVikAvvio())
+            {
+                p.Accedi("franco.programmato", "Franco-2024!");
+                Assert.Equal("Connesso", p.Stato);
+                var domanda = p.Rispondi("Yes");
+                File.WriteAllText(Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "ChiusuraGbPerUpdate.Msg"), "Aggiornamento del gestionale alle 18.");
+                Assert.StartsWith("Aggiornamento del gestionale alle 18.", PelmeVikAvvio.Risultato(domanda));
+                Assert.True(File.Exists(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok"));
+                Assert.Equal("Disconnesso", p.Stato);
+            }
+        }
+
+        [Fact]
+        public void ProgrammiEsterniEUscita()
+        {
+            var log = Path.Combine(Environment.CurrentDirectory, "programmi-stub.log");
+            File.Delete(log);
+            var p = new PelmeVikAvvio();
+            p.Controllo<Button>("button3").PerformClick();
+            p.Controllo<Button>("cmdGBSupporto").PerformClick();
+            PelmeVikAvvio.Attendi(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
+            Assert.Equal(new[] { "ControlloRemoto", "GBSupporto" }, File.ReadAllLines(log).Select(r => r.Trim()).OrderBy(r => r));
+
+            p.Controllo<ToolStripMenuItem>("esciToolStripMenuItem").PerformClick();
+            Assert.True(p.Form.IsDisposed);
+        }
+    }
+}
