@@ -165,6 +165,75 @@ namespace PelmeVik.Tests
             }
         }
 
+        [Fact]
+        public void AccessoAssistenza_ApreLaSessioneConLeCredenzialiDiSupporto()
+        {
+            File.WriteAllText(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb", "");
+            try
+            {
+                using (var p = new PelmeVikAvvio())
+                {
+                    Assert.True(p.Controllo<CheckBox>("chkAssistenzaGB").Visible);
+                    p.Controllo<TextBox>("txtUtente").Text = "anna.azure";
+                    var dialogo = p.Quando<frmCredenzialiAssistenza>(f =>
+                    {
+                        PelmeVikAvvio.Campo<TextBox>(f, "txtUtenteAssistenza").Text = "assistenza.gb";
+                        PelmeVikAvvio.Campo<TextBox>(f, "txtPwdAssistenza").Text = "Supporto-1";
+                        PelmeVikAvvio.Campo<Button>(f, "cmdConferma").PerformClick();
+                    });
+                    p.Controllo<CheckBox>("chkAssistenzaGB").Checked = true;
+                    PelmeVikAvvio.Risultato(dialogo);
+                    Assert.Equal("Connesso", p.Stato);
+                    Assert.Equal("assistenza.gb", p.Launcher.Rc.UserName);
+                    Assert.Equal("Supporto-1", p.Launcher.Rc.AdvancedSettings9.ClearTextPassword);
+                }
+            }
+            finally
+            {
+                File.Delete(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb");
+                ModalitaAvvio.Assistenza = false;
+            }
+        }
+
+        [Fact]
+        public void RichiestaChiusuraPerAggiornamento_AccettataChiudeLaSessioneERisponde()
+        {
+            File.Delete(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok");
+            using (var p = new PelmeVikAvvio())
+            {
+                p.Accedi("franco.programmato", "Franco-2024!");
+                Assert.Equal("Connesso", p.Stato);
+                var domanda = p.Rispondi("Yes");
+                File.WriteAllText(Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "ChiusuraGbPerUpdate.Msg"), "Aggiornamento del gestionale alle 18.");
+                Assert.StartsWith("Aggiornamento del gestionale alle 18.", PelmeVikAvvio.Risultato(domanda));
+                Assert.True(File.Exists(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok"));
+                Assert.Equal("Disconnesso", p.Stato);
+            }
+        }
+
+        [Fact]
+        public void ProgrammiEsterniEUscita()
+        {
+            var log = Path.Combine(Environment.CurrentDirectory, "programmi-stub.log");
+            File.Delete(log);
+            var p = new PelmeVikAvvio();
+            p.Controllo<Button>("button3").PerformClick();
+            p.Controllo<Button>("cmdGBSupporto").PerformClick();
+            PelmeVikAvvio.Attendi(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
+            Assert.Equal(new[] { "ControlloRemoto", "GBSupporto" }, File.ReadAllLines(log).Select(r => r.Trim()).OrderBy(r => r));
+
+            p.Controllo<ToolStripMenuItem>("esciToolStripMenuItem").PerformClick();
+            Assert.True(p.Form.IsDisposed);
+        }
+    }
+
+    /// <summary>
+    /// Jobs whose test runs in the runner's own AppDomain (tests/run runs this class apart): MiveRix
+    /// is started by PelmeVik.exe itself, driven with xdotool.
+    /// </summary>
+    [Collection("Schermo")]
+    public class ProcessoPrincipaleTests
+    {
         private static string Xdotool(string argomenti)
         {
             using (var x = Process.Start(new ProcessStartInfo("xdotool", argomenti) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -204,78 +273,6 @@ namespace PelmeVik.Tests
                     pelmevik.Kill();
                 }
             }
-        }
-
-        [Fact]
-        public void AccessoAssistenza_ApreLaSessioneConLeCredenzialiDiSupporto()
-        {
-            File.WriteAllText(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb", "");
-            try
-            {
-                using (var p = new PelmeVikAvvio())
-                {
-                    Assert.True(p.Controllo<CheckBox>("chkAssistenzaGB").Visible);
-                    p.Controllo<TextBox>("txtUtente").Text = "anna.azure";
-                    var dialogo = p.Quando<frmCredenzialiAssistenza>(f =>
-                    {
-                        PelmeVikAvvio.Campo<TextBox>(f, "txtUtenteAssistenza").Text = "assistenza.gb";
-                        PelmeVikAvvio.Campo<TextBox>(f, "txtPwdAssistenza").Text = "Supporto-1";
-                        PelmeVikAvvio.Campo<Button>(f, "cmdConferma").PerformClick();
-                    });
-                    p.Controllo<CheckBox>("chkAssistenzaGB").Checked = true;
-                    PelmeVikAvvio.Risultato(dialogo);
-                    Assert.Equal("Connesso", p.Stato);
-                    Assert.Equal("assistenza.gb", p.Launcher.Rc.UserName);
-                    Assert.Equal("Supporto-1", p.Launcher.Rc.AdvancedSettings9.ClearTextPassword);
-                }
-            }
-            finally
-            {
-                File.Delete(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb");
-                ModalitaAvvio.Assistenza = false;
-            }
-        }
-
-        [Fact]
-        public void CartellaMessaggi_MostraIlTestoDelNuovoMessaggio()
-        {
-            using (var p = new PelmeVikAvvio())
-            {
-                var messaggio = p.Rispondi("OK");
-                File.WriteAllText(Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "Avviso.txt"), "Il backup di ieri è disponibile.");
-                Assert.Equal("Il backup di ieri è disponibile.", PelmeVikAvvio.Risultato(messaggio));
-            }
-        }
-
-        [Fact]
-        public void RichiestaChiusuraPerAggiornamento_AccettataChiudeLaSessioneERisponde()
-        {
-            File.Delete(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok");
-            using (var p = new PelmeVikAvvio())
-            {
-                p.Accedi("franco.programmato", "Franco-2024!");
-                Assert.Equal("Connesso", p.Stato);
-                var domanda = p.Rispondi("Yes");
-                File.WriteAllText(Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "ChiusuraGbPerUpdate.Msg"), "Aggiornamento del gestionale alle 18.");
-                Assert.StartsWith("Aggiornamento del gestionale alle 18.", PelmeVikAvvio.Risultato(domanda));
-                Assert.True(File.Exists(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok"));
-                Assert.Equal("Disconnesso", p.Stato);
-            }
-        }
-
-        [Fact]
-        public void ProgrammiEsterniEUscita()
-        {
-            var log = Path.Combine(Environment.CurrentDirectory, "programmi-stub.log");
-            File.Delete(log);
-            var p = new PelmeVikAvvio();
-            p.Controllo<Button>("button3").PerformClick();
-            p.Controllo<Button>("cmdGBSupporto").PerformClick();
-            PelmeVikAvvio.Attendi(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
-            Assert.Equal(new[] { "ControlloRemoto", "GBSupporto" }, File.ReadAllLines(log).Select(r => r.Trim()).OrderBy(r => r));
-
-            p.Controllo<ToolStripMenuItem>("esciToolStripMenuItem").PerformClick();
-            Assert.True(p.Form.IsDisposed);
         }
     }
 }

@@ -12,6 +12,8 @@ namespace GalmeTor.PelmeVik.Forms
         public frmLauncher()
         {
             InitializeComponent();
+            // the window goes with the remote-desktop session
+            Rc.OnDisconnected += (sender, e) => Close();
         }
 
         public frmLauncher(UtenteCloud utente, string username, string password) : this()
