@@ -212,6 +212,38 @@ namespace PelmeVik.Tests
         }
 
         [Fact]
+        public void CartellaMessaggi_MostraIlTestoDelFileNuovo()
+        {
+            using (var p = new PelmeVikAvvio())
+            {
+                var file = Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "Avviso.txt");
+                File.Delete(file);
+                var messaggio = p.Rispondi("OK");
+                File.WriteAllText(file, "Il server si riavvia alle 13.");
+                Assert.Equal("Il server si riavvia alle 13.", PelmeVikAvvio.Risultato(messaggio));
+            }
+        }
+
+        [Fact]
+        public void ClicDestroSullaQualita_OffreIlLogDellaConnessione()
+        {
+            File.WriteAllText(@"C:\gbcloud\prog\ErrorConnection.log", "Impossibile stabilire una connessione a Internet");
+            try
+            {
+                using (var p = new PelmeVikAvvio())
+                {
+                    var domanda = p.Rispondi("No");
+                    p.Chiama("lblQualitaConnessione_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                    Assert.Equal("Visualizzare il log della connessione?", PelmeVikAvvio.Risultato(domanda));
+                }
+            }
+            finally
+            {
+                File.Delete(@"C:\gbcloud\prog\ErrorConnection.log");
+            }
+        }
+
+        [Fact]
         public void ProgrammiEsterniEUscita()
         {
             var log = Path.Combine(Environment.CurrentDirectory, "programmi-stub.log");

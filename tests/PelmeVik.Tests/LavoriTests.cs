@@ -56,6 +56,7 @@ namespace PelmeVik.Tests
         [Theory]
         [InlineData("mario.rossi", "", "Inserire il nome utente e la password.")]
         [InlineData("mario.rossi", "password1!", "Nome utente o password non corretti.")]
+        [InlineData("giulia.md5", "segreta-2024", "Nome utente o password non corretti.")]
         [InlineData("paolo.disabilitato", "Paolo-2024!", "Utente disabilitato dall'amministratore dello studio.")]
         [InlineData("sara.serveroff", "Sara-2024!", "Server dismesso, contattare l'assistenza.")]
         [InlineData("marco.manutenzione", "Marco-2024!", "Aggiornamento del server in corso fino alle 14.")]
