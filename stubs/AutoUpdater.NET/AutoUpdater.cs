@@ -1,9 +1,11 @@
 // Stand-in for the AutoUpdater.NET library (not served by NuGet here): just the members PelmeVik
 // calls. Start(url) really reads the update feed (<item><version/><url/><changelog/><mandatory/></item>)
 // and compares its version with the calling program's; the result goes to CheckForUpdateEvent, or,
-// with no handler, to a message box. It installs nothing.
+// with no handler, to a message box. DownloadUpdate(args) downloads the update into the temp folder
+// and starts nothing. It installs nothing.
 using System;
 using System.Globalization;
+using System.IO;
 using System.Net;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -61,6 +63,21 @@ namespace AutoUpdaterDotNET
             else if (args.IsUpdateAvailable)
                 MessageBox.Show($"È disponibile la versione {args.CurrentVersion} (installata: {args.InstalledVersion}).",
                     "Aggiornamento disponibile", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>Downloads args.DownloadURL into the temp folder; true when the download succeeded.</summary>
+        public static bool DownloadUpdate(UpdateInfoEventArgs args)
+        {
+            try
+            {
+                using (var client = new WebClient())
+                    client.DownloadFile(args.DownloadURL, Path.Combine(Path.GetTempPath(), Path.GetFileName(new Uri(args.DownloadURL).LocalPath)));
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }

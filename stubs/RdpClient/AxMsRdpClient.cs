@@ -14,6 +14,12 @@ namespace AxMSTSCLib
         public string ClearTextPassword { get; set; }
     }
 
+    public class SecuredSettings
+    {
+        public string StartProgram { get; set; }
+        public string WorkDir { get; set; }
+    }
+
     public class AxMsRdpClient9NotSafeForScripting : Control
     {
         private TcpClient _connessione;
@@ -22,6 +28,7 @@ namespace AxMSTSCLib
         public string UserName { get; set; }
         public string Domain { get; set; }
         public AdvancedSettings AdvancedSettings9 { get; } = new AdvancedSettings();
+        public SecuredSettings SecuredSettings { get; } = new SecuredSettings();
 
         /// <summary>1 while connected, 0 otherwise, as the real control reports it.</summary>
         public short Connected => (short)(_connessione != null && _connessione.Connected ? 1 : 0);
@@ -42,7 +49,7 @@ namespace AxMSTSCLib
             {
                 _connessione = new TcpClient();
                 _connessione.Connect(Server, AdvancedSettings9.RDPPort);
-                Text = $"Connesso a {Server}:{AdvancedSettings9.RDPPort} come {Domain}\\{UserName}";
+                Text = $"Connesso a {Server}:{AdvancedSettings9.RDPPort} come {Domain}\\{UserName}, programma {SecuredSettings.StartProgram} in {SecuredSettings.WorkDir}";
                 Invalidate();
                 OnConnected?.Invoke(this, EventArgs.Empty);
             }

@@ -48,6 +48,8 @@ app.Run(async ctx =>
     ctx.Response.Headers.Connection = "close";
     var host = ctx.Request.Host.Host.ToLowerInvariant();
     var path = ctx.Request.Path.Value ?? "/";
+    // no interim "100 Continue": Mono's client can lose the final reply that follows it in the same read
+    ctx.Request.Headers.Remove("Expect");
     var body = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
     var ip = ctx.Connection.RemoteIpAddress?.MapToIPv4().ToString();
 

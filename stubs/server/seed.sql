@@ -61,7 +61,8 @@ INSERT INTO Utenti_Tsc_Dettaglio VALUES
  ('elena.backup', 'Elena-2024!', NULL, 0, 8, 1, 'LIC001', NULL, NULL, NULL),
  ('franco.programmato', 'Franco-2024!', NULL, 0, 9, 1, 'LIC001', NULL, NULL, NULL),
  ('carla.collegata', 'Carla-2024!', NULL, 0, 10, 1, 'LIC001', NULL, NULL, NULL),
- ('nadia.cambio', 'Nadia-2024!', NULL, 0, 11, 1, 'LIC001', NULL, NULL, NULL);
+ ('nadia.cambio', 'Nadia-2024!', NULL, 0, 11, 1, 'LIC001', NULL, NULL, NULL),
+ ('teresa.sospesa', 'Teresa-2024!', NULL, 0, 1, 0, 'LIC001', NULL, NULL, NULL);
 
 INSERT INTO Utenti_Tsc_Sessioni (IdTsc, Username, IpCloud, DataSessione, NomePc, SessioneAttiva) VALUES
  (10, 'carla.collegata', 'cloud-aruba.example', '2026-12-01 09:00:00', 'PC-UFFICIO-2', 1);

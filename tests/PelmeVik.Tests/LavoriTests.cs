@@ -31,6 +31,16 @@ namespace PelmeVik.Tests
                 Assert.Equal("franco.programmato", p.Controllo<TextBox>("txtUtente").Text);
                 Assert.Equal("Franco-2024!", p.Controllo<TextBox>("txtPassword").Text);
                 Assert.True(p.Controllo<CheckBox>("chkSavePassword").Checked);
+
+                // "Salva password" unchecked: what was saved goes
+                p.Accedi("franco.programmato", "Franco-2024!", salvaPassword: false);
+                Assert.Equal("Connesso", p.Stato);
+            }
+            using (var p = new PelmeVikAvvio())
+            {
+                Assert.Equal("", p.Controllo<TextBox>("txtUtente").Text);
+                Assert.Equal("", p.Controllo<TextBox>("txtPassword").Text);
+                Assert.False(p.Controllo<CheckBox>("chkSavePassword").Checked);
             }
         }
 
@@ -46,6 +56,8 @@ namespace PelmeVik.Tests
                 Assert.Equal("Connesso", p.Stato);
                 Assert.Equal(1, p.Launcher.Rc.Connected);
                 Assert.Equal("cloud-aruba.example", p.Launcher.Rc.Server);
+                Assert.Equal(@"C:\GB\gb.exe", p.Launcher.Rc.SecuredSettings.StartProgram);
+                Assert.Equal(@"C:\GB", p.Launcher.Rc.SecuredSettings.WorkDir);
                 var sessione = PelmeVikAvvio.Righe("select SessioneAttiva, NomePc from Utenti_Tsc_Sessioni where Username = 'mario.rossi'");
                 Assert.Equal(1L, sessione[0]["SessioneAttiva"]);
                 Assert.Equal(Environment.MachineName, sessione[0]["NomePc"]);
@@ -58,6 +70,7 @@ namespace PelmeVik.Tests
         [InlineData("mario.rossi", "password1!", "Nome utente o password non corretti.")]
         [InlineData("giulia.md5", "segreta-2024", "Nome utente o password non corretti.")]
         [InlineData("paolo.disabilitato", "Paolo-2024!", "Utente disabilitato dall'amministratore dello studio.")]
+        [InlineData("teresa.sospesa", "Teresa-2024!", "Utente temporaneamente non abilitato all'accesso.")]
         [InlineData("sara.serveroff", "Sara-2024!", "Server dismesso, contattare l'assistenza.")]
         [InlineData("marco.manutenzione", "Marco-2024!", "Aggiornamento del server in corso fino alle 14.")]
         [InlineData("elena.backup", "Elena-2024!", "È in corso il backup del server cloud, riprovare più tardi.")]
@@ -83,6 +96,7 @@ namespace PelmeVik.Tests
                 Assert.Equal("Connesso", p.Stato);
                 Assert.IsType<GalmeTor.PelmeVik.Forms.frmLauncherAzure>(p.Launcher);
                 Assert.Equal("srv-galmetor.example", p.Launcher.Rc.Server);
+                Assert.Equal("BNC", p.Launcher.Rc.Domain);
             }
         }
 
@@ -95,7 +109,19 @@ namespace PelmeVik.Tests
                 var launcher = p.Launcher;
                 Assert.Equal(1, launcher.Rc.Connected);
 
+                // ISA open: closing PelmeVik asks first, and No keeps the window and the session
+                File.WriteAllText(@"C:\GBCloud\Prog\IsaAperti.gb", "");
+                var domanda = p.Rispondi("No");
+                p.Form.Close();
+                Assert.EndsWith("Terminare comunque la sessione?", PelmeVikAvvio.Risultato(domanda));
+                Assert.True(p.Form.Visible);
+                Assert.Equal(1, launcher.Rc.Connected);
+                Assert.Equal(1L, PelmeVikAvvio.Righe("select SessioneAttiva from Utenti_Tsc_Sessioni where Username = 'anna.azure'")[0][0]);
+
+                domanda = p.Rispondi("Yes");
                 p.Controllo<Button>("cmdTerminaSessione").PerformClick();
+                PelmeVikAvvio.Risultato(domanda);
+                Assert.False(File.Exists(@"C:\GBCloud\Prog\IsaAperti.gb"));
                 Assert.Equal("Disconnesso", p.Stato);
                 Assert.True(p.Controllo<Button>("cmdLogin").Visible);
                 Assert.Equal(0, launcher.Rc.Connected);

@@ -126,6 +126,7 @@ namespace PelmeVik.Tests
             Attendi(() => Controllo<Button>("cmdAggiornaTest").Enabled, 60);
             // as the user closes it: an open session ends and the folder watchers stop
             Form.Close();
+            Assert.True(Form.IsDisposed, "PelmeVik non si è chiuso: " + Stato);
         }
     }
 }

@@ -24,6 +24,8 @@ namespace GalmeTor.PelmeVik.Forms
             Rc.UserName = username;
             Rc.Domain = utente.Domain;
             Rc.AdvancedSettings9.ClearTextPassword = password;
+            Rc.SecuredSettings.StartProgram = utente.ExePath;
+            Rc.SecuredSettings.WorkDir = utente.WorkDir;
         }
 
         private void frmLauncher_Shown(object sender, EventArgs e)

@@ -96,8 +96,9 @@ namespace GalmeTor.PelmeVik.Forms
             if (!args.IsUpdateAvailable)
                 return;
             if (MessageBox.Show(this, $"È disponibile la versione {args.CurrentVersion} di PelmeVik (installata: {args.InstalledVersion}).\n\nScaricare ora l'aggiornamento?",
-                    "GB - Aggiornamento disponibile", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
-                Process.Start(args.DownloadURL);
+                    "GB - Aggiornamento disponibile", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes
+                && AutoUpdater.DownloadUpdate(args))
+                Application.Exit();
         }
 
         /// <summary>
@@ -121,6 +122,19 @@ namespace GalmeTor.PelmeVik.Forms
             {
                 Trace.TraceInformation("CheckForStoredCredential " + ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Removes what SaveCredential wrote, with the same key choice.
+        /// </summary>
+        private void DeleteCredential()
+        {
+            var registryWrapper = new RegistryWrapper();
+            var suffisso = File.Exists(_filePasswordSalvatePerUtente) ? "-" + _utenteWindows : string.Empty;
+            // Write stores the names in upper case
+            foreach (var nome in new[] { "GBCloudUser" + suffisso, "GBCloudPassword" + suffisso })
+                if (registryWrapper.Read(nome) != null)
+                    registryWrapper.DeleteKey(nome.ToUpper());
         }
 
         private void AggiornaUiGrafico(int totale)
@@ -205,7 +219,6 @@ namespace GalmeTor.PelmeVik.Forms
         {
             if (!cmdAggiornaTest.Enabled)
                 return;
-            BloccaSblocca(true);
             new Thread(TestConnessione) { IsBackground = true }.Start();
         }
 
@@ -249,6 +262,8 @@ namespace GalmeTor.PelmeVik.Forms
                 return Rifiuta("Nome utente o password non corretti.");
             if (_user.attivo == 0)
                 return Rifiuta(_user.messaggioattivo);
+            if (_user.AttivoUtenteSpecifico == 0)
+                return Rifiuta("Utente temporaneamente non abilitato all'accesso.");
             if (_user.ServerAbilitato == 0)
                 return Rifiuta(_user.ServerNote);
             if (_user.IsServerInManutenzione == 1)
@@ -277,8 +292,14 @@ namespace GalmeTor.PelmeVik.Forms
 
                 if (_user.PasswordScaduta == 1 && !ModalitaAvvio.Assistenza)
                     MessaggioPasswordScaduta(_user);
-                if (chkSavePassword.Checked)
-                    SaveCredential();
+                // an assistance login saves nothing
+                if (!ModalitaAvvio.Assistenza)
+                {
+                    if (chkSavePassword.Checked)
+                        SaveCredential();
+                    else
+                        DeleteCredential();
+                }
                 ControllaBetaWebView2(_user);
                 if (dal.GetBackupProgrammato(_user.CloudIpAddress))
                     VisualizzaMessaggioBackupProgrammato(dal.GetDatiCloud(_user.CloudIpAddress));
@@ -286,6 +307,7 @@ namespace GalmeTor.PelmeVik.Forms
                 if (messaggio.Length > 0)
                     MessageBox.Show(this, messaggio, "PelmeVik - Messaggio", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
+                SplashForm.OpenWithCursor(Costanti.Msg.ConnessioneInCorso);
                 ApriPortaFirewallV3();
                 CtrlRisoluzione();
 
@@ -304,11 +326,12 @@ namespace GalmeTor.PelmeVik.Forms
             catch (Exception ex)
             {
                 Trace.TraceInformation("Errore durante l'accesso " + DateTime.Now + " " + ex);
+                SplashForm.Close();
                 Rifiuta("Impossibile accedere al servizio cloud: " + ex.Message);
             }
             finally
             {
-                Cursor.Current = Cursors.Default;
+                SplashForm.CloseWithCursor();
             }
         }
 
@@ -440,6 +463,10 @@ namespace GalmeTor.PelmeVik.Forms
         {
             if (Utils.Utils.SessioneAttiva)
                 DisconnettiSessione();
+            // a session still open (the user kept it) keeps the window
+            e.Cancel = Utils.Utils.SessioneAttiva;
+            if (e.Cancel)
+                return;
             _timerUpdate.Stop();
             notifyIcon.Visible = false;
             fsw.Dispose();

@@ -41,8 +41,9 @@ namespace GalmeTor.PelmeVik.Utils
             {
                 if (_mostraTesto)
                 {
-                    // ChiusuraGbPerUpdate.Msg is the update-closing request that frmMain answers itself.
-                    if (Path.GetFileName(file).StartsWith("ChiusuraGbPerUpdate", StringComparison.OrdinalIgnoreCase))
+                    // ChiusuraGbPerUpdate.Msg is the update-closing request that frmMain answers itself,
+                    // AnnullatoChiusuraGbPerUpdate.gb its reply.
+                    if (Path.GetFileName(file).IndexOf("ChiusuraGbPerUpdate", StringComparison.OrdinalIgnoreCase) >= 0)
                         return;
                     MessageBox.Show(form, LeggiTesto(file), "PelmeVik - Messaggio", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
