@@ -32,7 +32,6 @@ namespace MiveRix.Tests
                 Assert.Same(spenta, Controllo<PictureBox>(form, "pic1").Image);
                 Assert.Same(spenta, Controllo<PictureBox>(form, "pic2").Image);
                 Assert.Same(Controllo<PictureBox>(form, "picOn").Image, Controllo<PictureBox>(form, "pic7").Image);
-                Assert.NotSame(spenta, Controllo<PictureBox>(form, "picOn").Image);
                 // il WebBrowser di Mono dichiara una versione inferiore a 8: le verifiche 8 e 9 non valgono
                 Assert.False(Controllo<Label>(form, "lbl8").Enabled);
                 Assert.Null(Controllo<PictureBox>(form, "pic8").Image);

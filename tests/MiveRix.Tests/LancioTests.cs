@@ -28,6 +28,21 @@ namespace MiveRix.Tests
         }
 
         [Fact]
+        public void ConIlBrowserDiGalmeTor_LoApreSenzaConfigurazione()
+        {
+            using (var m = new MiveRixAvvio())
+            {
+                m.WebBrowserGalmeTor();
+                m.Avvia("ServerElea=paghe.rossi.example,PortaIp=8443");
+                m.Fine();
+                for (var i = 0; i < 100 && m.AvviiWebBrowser.Length == 0; i++)
+                    System.Threading.Thread.Sleep(100);
+                Assert.Equal(new[] { "https://paghe.rossi.example:8443/,MiveRix" }, m.AvviiWebBrowser);
+                Assert.Empty(m.AvviiBrowser);
+            }
+        }
+
+        [Fact]
         public void SenzaArgomenti_ServerEPortaPredefinitiInHttps_ChromeForzato()
         {
             using (var m = new MiveRixAvvio())

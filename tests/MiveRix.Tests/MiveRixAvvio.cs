@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Net;
 using System.Security;
 using System.Threading;
 using Xunit;
@@ -38,6 +40,28 @@ namespace MiveRix.Tests
                 var log = Path.Combine(Lavoro, "chrome-stub.log");
                 return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
             }
+        }
+
+        public string[] AvviiWebBrowser
+        {
+            get
+            {
+                var log = Path.Combine(Lavoro, "webbrowser-stub.log");
+                return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+            }
+        }
+
+        /// <summary>
+        /// As PelmeVik prepares it: the UseWebView2.gb marker, and the component's package (served by the
+        /// server stand-in) unpacked into GalmeTor.Evo.WebBrowser beside MiveRix.exe.
+        /// </summary>
+        public void WebBrowserGalmeTor()
+        {
+            File.WriteAllText(Path.Combine(Lavoro, @"C:\GBCloud\Prog\UseWebView2.gb"), "");
+            var zip = Path.Combine(_cartella, "webbrowser.zip");
+            using (var client = new WebClient())
+                client.DownloadFile("https://downloads.example/ftpnet/Prog/GalmeTor.Evo.WebBrowser/GalmeTor.Evo.WebBrowser.zip", zip);
+            ZipFile.ExtractToDirectory(zip, Path.Combine(Prog, "GalmeTor.Evo.WebBrowser"));
         }
 
         public string LogProgramma => File.ReadAllText(Path.Combine(Prog, "MiveRix.log"));

@@ -82,6 +82,13 @@ return true;
                     return;
                 }
 
+                // GalmeTor's web browser, when PelmeVik chose it and brought it, needs none of Internet Explorer's settings
+                if (File.Exists(@"C:\GBCloud\Prog\UseWebView2.gb") && this.StartUpDirectory.Length > 0)
+                {
+                    this.LanciaPagheWebV2();
+                    Environment.Exit(0);
+                }
+
                 this.CaricaImmagini();
                 this._ieVer = new WebBrowser().Version;
                 this.lblIEVersion.Text = GetIeVersion();
