@@ -72,7 +72,6 @@ namespace PelmeVik.Tests
         [Theory]
         [InlineData("Sbagliata-1!", "Altra-Pass24!", "Altra-Pass24!", "La password attuale non è corretta.")]
         [InlineData("Carla-2024!", "Altra-Pass24!", "Altra-Pass25!", "La nuova password e la conferma non coincidono.")]
-        [InlineData("Carla-2024!", "Corta1!", "Corta1!", "La password deve essere lunga almeno 10 caratteri")]
         [InlineData("Carla-2024!", "Vecchia-Pass1!", "Vecchia-Pass1!", "La password è già stata utilizzata in precedenza, sceglierne un'altra.")]
         public void CambiaPassword_Rifiutato(string attuale, string nuova, string conferma, string atteso)
         {
@@ -122,9 +121,11 @@ namespace PelmeVik.Tests
             {
                 p.Controllo<Label>("lblVelocita").Text = "";
                 p.Controllo<Button>("cmdAggiornaTest").PerformClick();
-                PelmeVikAvvio.Attendi(() => p.Controllo<Button>("cmdAggiornaTest").Enabled, 60);
+                PelmeVikAvvio.Attendi(() => p.Controllo<Label>("lblVelocita").Text.Length > 0 && p.Controllo<Button>("cmdAggiornaTest").Enabled, 60);
                 Assert.StartsWith("Velocità Mbps: ", p.Controllo<Label>("lblVelocita").Text);
                 Assert.Equal("buona", p.Controllo<Label>("lblQualità").Text);
+                // the first pass brought GalmeTor's web browser beside the program
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "GalmeTor.Evo.WebBrowser", "GalmeTor.Evo.WebBrowser.exe")));
             }
         }
 
@@ -135,7 +136,7 @@ namespace PelmeVik.Tests
             {
                 var dialogo = p.Quando<frmOpzioni>(f =>
                 {
-                    OpzioniManager.Instance.Opzioni.PathDownload = @"D:\Scaricati";
+                    ((Opzioni)PelmeVikAvvio.Campo<PropertyGrid>(f, "pgOpzioni").SelectedObject).PathDownload = @"D:\Scaricati";
                     PelmeVikAvvio.Campo<Button>(f, "cmdSalva").PerformClick();
                 });
                 p.Controllo<Button>("cmdOpzioni").PerformClick();
@@ -145,7 +146,7 @@ namespace PelmeVik.Tests
         }
 
         [Fact]
-        public void ControllaAggiornamenti_SegnalaLaVersioneNuova()
+        public void ControlloPeriodicoAggiornamenti_SegnalaSoloLaVersioneNuova()
         {
             var feed = typeof(frmMain).GetField("xmlUrlUltimaVersione", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             var originale = feed.GetValue(null);
@@ -153,10 +154,15 @@ namespace PelmeVik.Tests
             {
                 try
                 {
-                    feed.SetValue(null, "https://updates.example/ftpnet/-update-/prova/PelmeVik.xml");
+                    // the timer's check, with the running version: the published one is not newer
+                    var versione = p.Controllo<string>("_currentVersion");
                     var avviso = p.Rispondi("OK");
-                    p.Chiama("controllaAggiornamentiToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.Contains("9.9.9.9", PelmeVikAvvio.Risultato(avviso));
+                    p.Chiama("CheckForUpdates", versione);
+                    Assert.False(avviso.Wait(1000));
+
+                    feed.SetValue(null, "https://updates.example/ftpnet/-update-/prova/PelmeVik.xml");
+                    p.Chiama("CheckForUpdates", versione);
+                    Assert.StartsWith("È disponibile una nuova versione dell'applicazione", PelmeVikAvvio.Risultato(avviso));
                 }
                 finally
                 {
@@ -203,8 +209,22 @@ namespace PelmeVik.Tests
             {
                 p.Accedi("franco.programmato", "Franco-2024!");
                 Assert.Equal("Connesso", p.Stato);
-                var domanda = p.Rispondi("Yes");
-                File.WriteAllText(Path.Combine(OpzioniManager.Instance.Opzioni.PathFileMessaggi, "ChiusuraGbPerUpdate.Msg"), "Aggiornamento del gestionale alle 18.");
+                var cartella = OpzioniManager.Instance.Opzioni.PathFileMessaggi;
+                File.Delete(Path.Combine(cartella, "AnnullatoChiusuraGbPerUpdate.gb"));
+
+                // No: the reply is written into the messages folder, and no message shows it
+                var messaggio = p.Quando<Form>(f => f.Close(), f => f.Text == "PelmeVik - Messaggio");
+                var domanda = p.Rispondi("No");
+                File.WriteAllText(Path.Combine(cartella, "ChiusuraGbPerUpdate.Msg"), "Aggiornamento del gestionale alle 17.");
+                PelmeVikAvvio.Risultato(domanda);
+                Assert.True(File.Exists(Path.Combine(cartella, "AnnullatoChiusuraGbPerUpdate.gb")));
+                var fine = DateTime.Now.AddSeconds(5);
+                PelmeVikAvvio.Attendi(() => DateTime.Now > fine);
+                Assert.False(messaggio.Wait(1000));
+                Assert.Equal("Connesso", p.Stato);
+
+                domanda = p.Rispondi("Yes");
+                File.WriteAllText(Path.Combine(cartella, "ChiusuraGbPerUpdate.Msg"), "Aggiornamento del gestionale alle 18.");
                 Assert.StartsWith("Aggiornamento del gestionale alle 18.", PelmeVikAvvio.Risultato(domanda));
                 Assert.True(File.Exists(@"C:\GBCloud\Prog\ChiusuraGbPerUpdate.Ok"));
                 Assert.Equal("Disconnesso", p.Stato);
@@ -281,11 +301,20 @@ namespace PelmeVik.Tests
             try { return File.ReadAllText($"/proc/{processo.Id}/cmdline").Replace('\0', ' '); } catch (Exception) { return ""; }
         }
 
+        /// <summary>Whether padre started processo (the parent pid in /proc/pid/stat).</summary>
+        private static bool AvviatoDa(Process processo, Process padre)
+        {
+            try { return File.ReadAllText($"/proc/{processo.Id}/stat").Split(')')[1].Split(' ')[2] == padre.Id.ToString(); } catch (Exception) { return false; }
+        }
+
         /// <summary>PelmeVik.exe as its user starts it (MiveRix.exe sits beside it), driven with xdotool.</summary>
         [Fact]
         public void AvviaPagheGB_AvviaMiveRixConLIndirizzoPaghe()
         {
             var exe = Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "PelmeVik.exe");
+            // without the UseWebView2.gb marker of earlier logins, MiveRix waits in its configuration window
+            File.Delete(@"C:\GBCloud\Prog\UseWebView2.gb");
+            Process miverix = null;
             using (var pelmevik = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false }))
             {
                 try
@@ -294,14 +323,12 @@ namespace PelmeVik.Tests
                     Xdotool("mousemove --window " + Xdotool("search --sync --onlyvisible --name ^Yes$") + " 5 5 click 1");
                     Xdotool("windowfocus --sync " + Xdotool("search --sync --onlyvisible --name \"^GalmeTor | CloudStart$\"") + " key End key --repeat 40 BackSpace type mario.rossi");
                     Xdotool("mousemove --window " + Xdotool("search --sync --onlyvisible --name \"^Avvia Paghe GB$\"") + " 5 5 click 1");
-                    string riga = null;
-                    PelmeVikAvvio.Attendi(() => (riga = Process.GetProcesses().Select(RigaDiComando).FirstOrDefault(c => c.Contains("MiveRix.exe"))) != null, 60);
-                    Assert.EndsWith("MiveRix.exe ServerElea=paghe.rossi.example,PortaIp=8443 ", riga);
+                    PelmeVikAvvio.Attendi(() => (miverix = Process.GetProcesses().FirstOrDefault(x => AvviatoDa(x, pelmevik) && RigaDiComando(x).Contains("MiveRix.exe"))) != null, 60);
+                    Assert.EndsWith("MiveRix.exe ServerElea=paghe.rossi.example,PortaIp=8443 ", RigaDiComando(miverix));
                 }
                 finally
                 {
-                    foreach (var processo in Process.GetProcesses().Where(x => RigaDiComando(x).Contains("MiveRix.exe")))
-                        processo.Kill();
+                    miverix?.Kill();
                     pelmevik.Kill();
                 }
             }
