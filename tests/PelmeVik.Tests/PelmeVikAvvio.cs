@@ -123,6 +123,9 @@ namespace PelmeVik.Tests
         {
             foreach (var timer in new[] { "tmrConnessione", "timerCheckSession", "timer", "tmrCapsLock" })
                 Controllo<System.Windows.Forms.Timer>(timer).Enabled = false;
+            // a connection test that a tick has just started locks the refresh button from its own thread
+            var fine = DateTime.Now.AddSeconds(1);
+            Attendi(() => DateTime.Now > fine);
             Attendi(() => Controllo<Button>("cmdAggiornaTest").Enabled, 60);
             // as the user closes it: an open session ends and the folder watchers stop
             Form.Close();
