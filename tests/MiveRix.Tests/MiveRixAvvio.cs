@@ -33,22 +33,15 @@ namespace MiveRix.Tests
                 File.Copy(file, Path.Combine(Prog, Path.GetFileName(file)));
         }
 
-        public string[] AvviiBrowser
-        {
-            get
-            {
-                var log = Path.Combine(Lavoro, "chrome-stub.log");
-                return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
-            }
-        }
+        public string[] AvviiBrowser => RigheLog("chrome-stub.log");
 
-        public string[] AvviiWebBrowser
+        public string[] AvviiWebBrowser => RigheLog("webbrowser-stub.log");
+
+        /// <summary>The lines a browser stand-in recorded in the working directory.</summary>
+        private string[] RigheLog(string nome)
         {
-            get
-            {
-                var log = Path.Combine(Lavoro, "webbrowser-stub.log");
-                return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
-            }
+            var log = Path.Combine(Lavoro, nome);
+            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
         }
 
         /// <summary>
