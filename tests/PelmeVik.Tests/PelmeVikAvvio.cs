@@ -27,6 +27,9 @@ namespace PelmeVik.Tests
             ModalitaAvvio.Assistenza = false;
             ImpostazioniDiProva();
             OpzioniManager.Instance.Carica();
+            // Mono's WCF client can wait on the WinForms synchronization context of the UI thread that waits for its
+            // reply (the call then times out); PelmeVik posts nothing to that context, so the tests go without it
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Form = new frmMain();
             Form.Show();
             // the connection test that FormLoad starts ends its first pass
@@ -100,6 +103,15 @@ namespace PelmeVik.Tests
             return compito.Result;
         }
 
+        /// <summary>Runs azione with the network down: every web request goes to a closed port.</summary>
+        public static void SenzaRete(Action azione)
+        {
+            var proxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+            try { azione(); }
+            finally { System.Net.WebRequest.DefaultWebProxy = proxy; }
+        }
+
         public static void Attendi(Func<bool> condizione, int secondi = 30)
         {
             var fine = DateTime.Now.AddSeconds(secondi);
@@ -127,7 +139,8 @@ namespace PelmeVik.Tests
             var fine = DateTime.Now.AddSeconds(1);
             Attendi(() => DateTime.Now > fine);
             Attendi(() => Controllo<Button>("cmdAggiornaTest").Enabled, 60);
-            // as the user closes it: an open session ends and the folder watchers stop
+            // as the user closes it: an open session ends and the folder watchers stop (a failed logout says so)
+            Quando<Form>(f => f.Close(), f => f.GetType().Name == "MessageBoxForm");
             Form.Close();
             if (!Form.IsDisposed)
             {
