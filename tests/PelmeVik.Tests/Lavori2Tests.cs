@@ -126,6 +126,24 @@ namespace PelmeVik.Tests
                 Assert.Equal("buona", p.Controllo<Label>("lblQualità").Text);
                 // the first pass brought GalmeTor's web browser beside the program
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "GalmeTor.Evo.WebBrowser", "GalmeTor.Evo.WebBrowser.exe")));
+
+                // the network down, on the worker thread: the site is shown as not responding, from the UI thread
+                var controllo = Control.CheckForIllegalCrossThreadCalls;
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    PelmeVikAvvio.SenzaRete(() =>
+                    {
+                        var prova = System.Threading.Tasks.Task.Run(() => p.Chiama("TestConnessione"));
+                        PelmeVikAvvio.Attendi(() => prova.IsCompleted, 60);
+                        Assert.Null(prova.Exception);
+                        Assert.Equal("non risponde...", p.Controllo<Label>("lblQualità").Text);
+                    });
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = controllo;
+                }
             }
         }
 
@@ -177,6 +195,12 @@ namespace PelmeVik.Tests
             File.WriteAllText(@"C:\GBCloud\Prog\AccediComeAssistenzaGB.gb", "");
             try
             {
+                // the address service out of reach: PelmeVik starts all the same, without the assistance box
+                PelmeVikAvvio.SenzaRete(() =>
+                {
+                    using (var p = new PelmeVikAvvio())
+                        Assert.False(p.Controllo<CheckBox>("chkAssistenzaGB").Visible);
+                });
                 using (var p = new PelmeVikAvvio())
                 {
                     Assert.True(p.Controllo<CheckBox>("chkAssistenzaGB").Visible);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GalmeTor.PelmeVik.DAL;
 using GalmeTor.PelmeVik.Utils;
@@ -126,6 +127,21 @@ namespace PelmeVik.Tests
                 Assert.True(p.Controllo<Button>("cmdLogin").Visible);
                 Assert.Equal(0, launcher.Rc.Connected);
                 Assert.Equal(0L, PelmeVikAvvio.Righe("select SessioneAttiva from Utenti_Tsc_Sessioni where Username = 'anna.azure'")[0][0]);
+
+                // aruba, the network down: the error is said, the session stays, and a second try ends it
+                p.Accedi("franco.programmato", "Franco-2024!");
+                launcher = p.Launcher;
+                var errore = p.Rispondi("OK");
+                PelmeVikAvvio.SenzaRete(() => p.Controllo<Button>("cmdTerminaSessione").PerformClick());
+                Assert.Equal("Si è verificato un errore durante la disconnessione!", PelmeVikAvvio.Risultato(errore));
+                Assert.Equal("Connesso", p.Stato);
+                Assert.Empty(Application.OpenForms.OfType<GalmeTor.PelmeVik.Forms.SplashForm>());
+                errore = p.Rispondi("OK");
+                p.Controllo<Button>("cmdTerminaSessione").PerformClick();
+                Assert.False(errore.Wait(1000));
+                Assert.Equal("Disconnesso", p.Stato);
+                Assert.Equal(0, launcher.Rc.Connected);
+                Assert.Equal(0L, PelmeVikAvvio.Righe("select SessioneAttiva from Utenti_Tsc_Sessioni where Username = 'franco.programmato'")[0][0]);
             }
         }
     }

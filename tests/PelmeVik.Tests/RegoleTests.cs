@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalmeTor.PelmeVik.Controller;
@@ -53,11 +52,13 @@ namespace PelmeVik.Tests
             var manager = NuovoManager();
             Assert.True(manager.Carica());
             manager.Opzioni.PathDownload = @"E:\Download";
+            manager.Opzioni.PathFileSupporto = "";
             Assert.True(manager.Salva());
             File.AppendAllLines(OpzioniManager.PathFileOpzioni, new[] { "VecchiaOpzione ~ String ~ x" });
 
             Assert.True(manager.Carica());
             Assert.Equal(@"E:\Download", manager.Opzioni.PathDownload);
+            Assert.Equal("", manager.Opzioni.PathFileSupporto);
 
             File.AppendAllLines(OpzioniManager.PathFileOpzioni, new[] { "Colore ~ Color ~ Red" });
             Assert.False(manager.Carica());
@@ -117,13 +118,14 @@ namespace PelmeVik.Tests
         {
             using (var form = new frmMain())
             {
-                var server = new ServerCloud { GiornoBackup = 3, OraBackup = "22:00", SchedulazioneGiorni = "S;1:3:5" };
-                var venerdi = Enumerable.Range(0, 7).Select(i => DateTime.Now.AddDays(i)).First(d => d.DayOfWeek == DayOfWeek.Friday);
+                // today and tomorrow, 1 = Monday: the nearest listed day is the next backup
+                var oggi = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1;
+                var server = new ServerCloud { GiornoBackup = 3, OraBackup = "22:00", SchedulazioneGiorni = "S;" + oggi + ":" + (oggi % 7 + 1) };
                 Imposta(form, "_connessioneOK", true);
-                Assert.Equal(venerdi.ToShortDateString(), Chiama(form, "GetDataBackup", server.SchedulazioneGiorni));
+                Assert.Equal(DateTime.Now.ToShortDateString(), Chiama(form, "GetDataBackup", server.SchedulazioneGiorni));
 
                 Chiama(form, "VisualizzaMessaggioBackupProgrammato", server);
-                Assert.Equal("Per il giorno " + venerdi.ToShortDateString() + " tra le ore 22:00 e le " + DateTime.Today.AddHours(23).ToShortTimeString() +
+                Assert.Equal("Per il giorno " + DateTime.Now.ToShortDateString() + " tra le ore 22:00 e le " + DateTime.Today.AddHours(23).ToShortTimeString() +
                              " è stato programmato il backup del server cloud, pertanto il servizio sarà inaccessibile.", Campo<Label>(form, "lblMessaggioAttenzione").Text);
 
                 Campo<Label>(form, "lblMessaggioAttenzione").Text = "";

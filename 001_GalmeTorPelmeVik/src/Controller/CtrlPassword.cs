@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace GalmeTor.PelmeVik.Controller
@@ -34,17 +35,7 @@ namespace GalmeTor.PelmeVik.Controller
                 return "La password non può contenere il nome utente";
 
 
-            if (pwd.Contains(char1) 
-                |
-                pwd.Contains(char2)
-                | 
-                pwd.Contains(char3) 
-                |
-                pwd.Contains(char4)
-                | 
-                pwd.Contains(char5)
-                |
-                pwd.Contains(char6) )
+            if (pwd.Count(c => (char1 + char2 + char3 + char4 + char5 + char6).IndexOf(c) >= 0) >= numSpecial)
             {
                 return string.Empty;
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.Linq;
 using System.ServiceModel;
 using System.Text;
 using GalmeTor.PelmeVik.AESUtils;
@@ -134,7 +135,7 @@ namespace GalmeTor.PelmeVik.DAL
 
                     const string query2 = "Select Utenti_Tsc.*,TAB_UTE.AbilitaVersioneBETA,TAB_UTE.IdanaclickGuid,TAB_UTE.DES_DEN_UTE, TAB_UTE.DES_PWD_LIC from Utenti_Tsc left outer join TAB_UTE on Utenti_TSC.Licenza=TAB_UTE.DES_LIC where Id={0}";
                     DataRow row2 = _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query2, userData.IdTsc),
-                        SharedSecret), Password, out ret).Tables[0].Rows[0];
+                        SharedSecret), Password, out ret).Tables[0].Rows.Cast<DataRow>().FirstOrDefault();
 
 
                     if (row2 != null)
@@ -345,7 +346,7 @@ namespace GalmeTor.PelmeVik.DAL
             try
             {
                 const string query = "Select * from Utenti_Tsc_Dettaglio where Username='{0}' and Messaggio is not null and MessaggioValidoFinoAl>=convert(datetime,'{1}')";
-                DataSet ds = _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSql(username),DateTime.Now),
+                DataSet ds = _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSql(username),DateTime.Now.ToString("s")),
                     SharedSecret), Password, out ret);
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -404,7 +405,7 @@ namespace GalmeTor.PelmeVik.DAL
         {
             string ret = string.Empty;
             const string query = "Insert Into TokenResetPasswordCloud (token,username,creation_date,attivo,EmailRecupero) values ('{0}','{1}','{2}','{3}','{4}')";
-            _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSql(token), EscapeSql(pUsername), DateTime.Now, 1 , EscapeSql(pEmail)),
+            _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSql(token), EscapeSql(pUsername), DateTime.Now.ToString("s"), 1 , EscapeSql(pEmail)),
                 SharedSecret), Password, out ret);
         }
         public bool InsertCredenzialePerStorico(UtenteCloud uteCloud, string password)
@@ -417,7 +418,7 @@ namespace GalmeTor.PelmeVik.DAL
                 
                 _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSql(uteCloud.Licenza) ,
                                                                                        EscapeSql(uteCloud.Username) ,
-                                                                                       EscapeSql(password) , DateTime.Now), 
+                                                                                       EscapeSql(password) , DateTime.Now.ToString("s")), 
                                                                                        SharedSecret), Password, out ret);
 
 
@@ -444,14 +445,14 @@ namespace GalmeTor.PelmeVik.DAL
                 {
                     query = "Insert into Utenti_Tsc_Sessioni (IdTsc, Username, IpCloud, DataSessione, IndirizzoIpPubblico, NomePc, SessioneAttiva,VersioneCloudStart,CheckBandaDebole,Ping,VelocitaMb, SistemaOperativo) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}','{11}') ";
 
-                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.SessioneAttiva), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
+                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione.ToString("s")), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.SessioneAttiva), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
                         SharedSecret), Password, out ret);
                 }
                 else
                 {
                     query = " update Utenti_Tsc_Sessioni set dataSessione = '{0}', IndirizzoIpPubblico = '{1}', NomePc = '{2}', SessioneAttiva = {3},VersioneCloudStart = '{6}',CheckBandaDebole = '{7}',Ping='{8}',VelocitaMb = '{9}',IpCloud = '{10}', SistemaOperativo = '{11}' where username = '{4}' and idtsc = {5}  ";
 
-                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.DataSessione), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), userSessione.SessioneAttiva, EscapeSqlValue(userSessione.Username), userSessione.IdTsc, EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.SistemaOperativo)),
+                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.DataSessione.ToString("s")), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), userSessione.SessioneAttiva, EscapeSqlValue(userSessione.Username), userSessione.IdTsc, EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.SistemaOperativo)),
                      SharedSecret), Password, out ret);
                 }
 
@@ -460,7 +461,7 @@ namespace GalmeTor.PelmeVik.DAL
                 {
                     query = "Insert into Utenti_Tsc_Sessioni_storico (IdTsc, Username, IpCloud, DataSessione, IndirizzoIpPubblico, IdCloud, NomePc, VersioneCloudStart,CheckBandaDebole,Ping,VelocitaMb, SistemaOperativo) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}','{11}') ";
 
-                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.IdCloud), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
+                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione.ToString("s")), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.IdCloud), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
                         SharedSecret), Password, out ret);
                 }
                 else
@@ -485,7 +486,7 @@ namespace GalmeTor.PelmeVik.DAL
                                     else
                                     {
                                         query = " update Utenti_Tsc_Sessioni_storico set dataFineSessione = '{0}' where id = {1} ";
-                                        _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, DateTime.Now, row["id"]), SharedSecret), Password, out ret);
+                                        _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, DateTime.Now.ToString("s"), row["id"]), SharedSecret), Password, out ret);
                                     }
                                 }
                             }

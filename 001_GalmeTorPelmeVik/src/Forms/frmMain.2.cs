@@ -362,15 +362,23 @@ namespace GalmeTor.PelmeVik.Forms
             catch (Exception)
             {
                 // Any exception from the ping onward, including the speed test, lands here and
-                // shows the site as not responding.
-                ping1.BackColor = DefaultBackColor;
-                ping2.BackColor = DefaultBackColor;
-                ping3.BackColor = DefaultBackColor;
-                ping4.BackColor = DefaultBackColor;
-                toolTip.SetToolTip(lblQualitaConnessione, "Il sito non risponde");
-                lblQualità.ForeColor = Color.Red;
-                lblQualità.Text = "non risponde...";
+                // shows the site as not responding, marshalled like the updates above.
+                Action nonRisponde = () =>
+                {
+                    ping1.BackColor = DefaultBackColor;
+                    ping2.BackColor = DefaultBackColor;
+                    ping3.BackColor = DefaultBackColor;
+                    ping4.BackColor = DefaultBackColor;
+                    toolTip.SetToolTip(lblQualitaConnessione, "Il sito non risponde");
+                    lblQualità.ForeColor = Color.Red;
+                    lblQualità.Text = "non risponde...";
+                };
+                if (InvokeRequired)
+                    Invoke(nonRisponde);
+                else
+                    nonRisponde();
             }
+            pingSender.Dispose();
 
             if (InvokeRequired)
                 Invoke(new Action<bool>(BloccaSblocca), new object[] { false });
@@ -940,16 +948,16 @@ namespace GalmeTor.PelmeVik.Forms
 
             try
             {
-                Ping ping = new Ping();
-                internetAvailable = ping.Send("www.google.com").Status == IPStatus.Success;
+                using (Ping ping = new Ping())
+                    internetAvailable = ping.Send("www.google.com").Status == IPStatus.Success;
                 if (!internetAvailable)
                 {
-                    Ping pingGB = new Ping();
-                    if (pingGB.Send("www.remotedesk.example").Status != IPStatus.Success)
-                    {
-                        Ping pingGG = new Ping();
-                        gbInternetAvailable = pingGG.Send("google.com").Status == IPStatus.Success;
-                    }
+                    using (Ping pingGB = new Ping())
+                        if (pingGB.Send("www.remotedesk.example").Status != IPStatus.Success)
+                        {
+                            using (Ping pingGG = new Ping())
+                                gbInternetAvailable = pingGG.Send("google.com").Status == IPStatus.Success;
+                        }
                     if (!gbInternetAvailable)
                     {
 

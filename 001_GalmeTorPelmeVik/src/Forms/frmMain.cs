@@ -91,7 +91,7 @@ namespace GalmeTor.PelmeVik.Forms
         if (utente == null)
           return;
         if (!File.Exists("C:\\GBCloud\\Prog\\UseWebView2.gb"))
-          File.Create("C:\\GBCloud\\Prog\\UseWebView2.gb");
+          File.Create("C:\\GBCloud\\Prog\\UseWebView2.gb").Dispose();
       }
       catch (Exception ex)
       {
@@ -209,7 +209,7 @@ namespace GalmeTor.PelmeVik.Forms
         {
           Cursor.Current = Cursors.WaitCursor;
           this.MappaDatiPerSalvataggioSessione(0, false);
-          if (this._launcher.Rc.Connected.ToString() == "1")
+          if (this._launcher != null && this._launcher.Rc.Connected.ToString() == "1")
             this._launcher.Rc.RequestClose();
           SplashForm.OpenWithCursor(Costanti.Msg.DisconnessioneInCorso);
           PelmeVikServiceSoapClient cloudStartServiceSoapClient = new PelmeVikServiceSoapClient();
@@ -241,6 +241,9 @@ namespace GalmeTor.PelmeVik.Forms
       catch (Exception ex)
       {
         Trace.TraceInformation("Errore durante la disconnessione " + DateTime.Now.ToString() + " " + ex.StackTrace);
+        SplashForm.CloseWithCursor();
+        Cursor.Current = Cursors.Default;
+        MessageBox.Show((IWin32Window) this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -264,7 +267,7 @@ namespace GalmeTor.PelmeVik.Forms
       this.lblVersion.Text = "ver: " + Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace("1.0.0.", string.Empty);
       try
       {
-        File.Create("C:\\GBCloud\\Prog\\VersioneGbWebBrowser.gb");
+        File.Create("C:\\GBCloud\\Prog\\VersioneGbWebBrowser.gb").Dispose();
       }
       catch (Exception ex)
       {
@@ -376,9 +379,15 @@ namespace GalmeTor.PelmeVik.Forms
         MessageBox.Show((IWin32Window) this, "E' stato rilevato un sistema operativo non più supportato da Microsoft (Windows 7).\n\nPrima di continuare è necessario accertarsi che siano stati effettuati tutti gli aggiornamenti di Windows.\n\nIn caso contrario il GBCloud potrebbe non funzionare correttamente.\n\nSi ricorda che GalmeTor non garantisce più aggiornamenti ed assistenza per questo sistema operativo dopo il 31/05/2023. Si invita pertanto ad aggiornare il sistema operativo ad una versione successiva (consigliato Windows 11).", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       if (File.Exists(this._fileAccediComeAssistenzaGB))
       {
-        string ipAddressV2 = GetIPAddressV2();
-        if (ipAddressV2 == this._indirizzoIPinterno || ipAddressV2 == this._indirizzoIPinterno2)
-          this.chkAssistenzaGB.Visible = true;
+        try
+        {
+          string ipAddressV2 = GetIPAddressV2();
+          if (ipAddressV2 == this._indirizzoIPinterno || ipAddressV2 == this._indirizzoIPinterno2)
+            this.chkAssistenzaGB.Visible = true;
+        }
+        catch (Exception ex)
+        {
+        }
       }
       frmMain._timerUpdate.Elapsed += (ElapsedEventHandler) ((sender, e) => this.CheckForUpdates(this._currentVersion));
       frmMain._timerUpdate.Start();
@@ -571,6 +580,8 @@ namespace GalmeTor.PelmeVik.Forms
       try
       {
         string empty = string.Empty;
+        // the nearest of the listed days is the next backup
+        int prossimo = 7;
         if (schedulazione.Length > 0)
         {
           string[] strArray1 = schedulazione.Split(';');
@@ -587,8 +598,9 @@ namespace GalmeTor.PelmeVik.Forms
                   {
                     DateTime now = DateTime.Now;
                     DateTime dateTime = now.AddDays((double) index);
-                    if (dateTime.DayOfWeek.ToString() == this.GetGiornoSettimana(Convert.ToInt32(s)))
+                    if (index < prossimo && dateTime.DayOfWeek.ToString() == this.GetGiornoSettimana(Convert.ToInt32(s)))
                     {
+                      prossimo = index;
                       now = DateTime.Now;
                       dateTime = now.AddDays((double) index);
                       empty = dateTime.ToShortDateString();

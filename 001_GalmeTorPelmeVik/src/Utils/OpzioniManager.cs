@@ -77,7 +77,7 @@ namespace GalmeTor.PelmeVik.Utils
                 List<PropertyInfo> properies = Opzioni.GetType().GetProperties().ToList();
                 foreach (string config in RigheFile)
                 {
-                    List<string> parti = config.Split(new[] { " ~ " }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    List<string> parti = config.Split(new[] { " ~ " }, StringSplitOptions.None).ToList();
                     string propName = parti[0];
                     // The type field holds PropertyType.Name, which parses here only when it
                     // matches a TypeCode member name such as Int32 or Boolean. Any other name
@@ -195,7 +195,7 @@ namespace GalmeTor.PelmeVik.Utils
                     bool aggiunte = false;
                     foreach (PropertyInfo prop in properies) // Altrimenti controllo singolarmente le impostazioni e aggiungo quelle mancati nel file
                     {
-                        if (settingsFile.Find(x => x.StartsWith(prop.Name)) == null)
+                        if (settingsFile.Find(x => x.StartsWith(prop.Name + " ~ ")) == null)
                         {
                             settingsFile.Add($"{prop.Name} ~ {prop.PropertyType.Name} ~ {propertiesSettings.Find(x => string.Equals(x.Name, prop.Name, StringComparison.CurrentCultureIgnoreCase)).GetValue(Settings.Default)}");
                             aggiunte = true;
