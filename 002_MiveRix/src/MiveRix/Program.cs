@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace MiveRix
@@ -27,14 +28,14 @@ namespace MiveRix
                 Utility.Parametro = aParametro[0];
                 if (Utility.Parametro != null && Utility.Parametro.IndexOf("ServerElea", StringComparison.InvariantCultureIgnoreCase) > -1)
                 {
-                    Utility.IpServerElea = Utility.Parametro.Replace("ServerElea=", "");
+                    Utility.IpServerElea = Regex.Replace(Utility.Parametro, "ServerElea=", "", RegexOptions.IgnoreCase);
                 }
                 if (aParametro.Count() > 1)
                 {
                     Utility.Parametro = aParametro[1];
                     if (Utility.Parametro.IndexOf("PortaIp", StringComparison.InvariantCultureIgnoreCase) > -1)
                     {
-                        Utility.PortaIp = Utility.Parametro.Replace("PortaIp=", "");
+                        Utility.PortaIp = Regex.Replace(Utility.Parametro, "PortaIp=", "", RegexOptions.IgnoreCase);
                     }
                 }
             }

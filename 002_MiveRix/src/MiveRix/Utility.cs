@@ -18,8 +18,7 @@ namespace MiveRix
             try
             {
                 var query = "Select * From Win32_Process Where ProcessID = " + processId;
-                var objSearcher = new ManagementObjectSearcher(query);
-                
+                using (var objSearcher = new ManagementObjectSearcher(query))
                 using (var objCollection = objSearcher.Get()) 
                 {
                     foreach (ManagementObject obj in objCollection)
@@ -33,10 +32,10 @@ namespace MiveRix
                 }
                 return "NO OWNER";
             }
-            catch (System.Net.WebException webex)
+            catch (Exception ex)
             {
-                Utils.LogService.INSTANCE.Error(webex.Message);
-                Utils.LogService.INSTANCE.Error(webex.StackTrace);
+                Utils.LogService.INSTANCE.Error(ex.Message);
+                Utils.LogService.INSTANCE.Error(ex.StackTrace);
 
                 return string.Empty;
             }

@@ -90,7 +90,8 @@ return true;
                 }
 
                 this.CaricaImmagini();
-                this._ieVer = new WebBrowser().Version;
+                using (var browser = new WebBrowser())
+                    this._ieVer = browser.Version;
                 this.lblIEVersion.Text = GetIeVersion();
                 if (RegEditConfig.IsConfigurazioneOk(_ieVer.Major))
                     this.LanciaPagheWeb();
@@ -138,7 +139,8 @@ return true;
         {
             try
             {
-                return new WebBrowser().Version.ToString();
+                using (var browser = new WebBrowser())
+                    return browser.Version.ToString();
             }
             catch (Exception ex)
             {
@@ -302,7 +304,9 @@ return true;
                     Console.WriteLine(Utility.GetBrowserVersion());
 
                     //Gestione lancio in chrome se installato
-                    var getChrome = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet").GetSubKeyNames().FirstOrDefault(x => x.ToLower().Contains("chrome"));
+                    string getChrome;
+                    using (var startMenuInternet = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet"))
+                        getChrome = startMenuInternet.GetSubKeyNames().FirstOrDefault(x => x.ToLower().Contains("chrome"));
                     if (getChrome != null
                         &&
                         MessageBox.Show(this, "Aprire le Paghe con Google Chrome?" + Environment.NewLine + "(GalmeTor consiglia l'utilizzo di Chrome)",

@@ -39,24 +39,26 @@ namespace MiveRix.RegistryUtils
             // Opening the registry key
             RegistryKey rk = baseRegistryKey;
             // Open a subKey as read-only
-            RegistryKey sk1 = rk.OpenSubKey(subKey);
-            // If the RegistrySubKey doesn't exist -> (null)
-            if (sk1 == null)
+            using (RegistryKey sk1 = rk.OpenSubKey(subKey))
             {
-                return null;
-            }
-            else
-            {
-                try
+                // If the RegistrySubKey doesn't exist -> (null)
+                if (sk1 == null)
                 {
-                    // If the RegistryKey exists I get its value
-                    // or null is returned.
-                    return sk1.GetValue(KeyName.ToUpper()).ToString();
-                }
-                catch (Exception)
-                {
-                    // AAAAAAAAAAARGH, an error!
                     return null;
+                }
+                else
+                {
+                    try
+                    {
+                        // If the RegistryKey exists I get its value
+                        // or null is returned.
+                        return sk1.GetValue(KeyName.ToUpper()).ToString();
+                    }
+                    catch (Exception)
+                    {
+                        // AAAAAAAAAAARGH, an error!
+                        return null;
+                    }
                 }
             }
         }
@@ -70,16 +72,18 @@ namespace MiveRix.RegistryUtils
             {
                 // Setting
                 RegistryKey rk = baseRegistryKey;
-                RegistryKey sk1 = rk.CreateSubKey(subKey);
-                // If the RegistrySubKey doesn't exists -> (true)
-                if (sk1 == null)
+                using (RegistryKey sk1 = rk.CreateSubKey(subKey))
                 {
-                    return true;
-                }
-                else
-                {
-                    sk1.DeleteValue(KeyName);
-                    return true;
+                    // If the RegistrySubKey doesn't exists -> (true)
+                    if (sk1 == null)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        sk1.DeleteValue(KeyName);
+                        return true;
+                    }
                 }
             }
             catch (Exception e)
@@ -103,9 +107,11 @@ namespace MiveRix.RegistryUtils
                 // I have to use CreateSubKey 
                 // (create or open it if already exits), 
                 // 'cause OpenSubKey open a subKey as read-only
-                RegistryKey sk1 = rk.CreateSubKey(subKey);
-                // Save the value
-                sk1.SetValue(KeyName.ToUpper(), Value);
+                using (RegistryKey sk1 = rk.CreateSubKey(subKey))
+                {
+                    // Save the value
+                    sk1.SetValue(KeyName.ToUpper(), Value);
+                }
 
                 return true;
             }
