@@ -34,7 +34,8 @@ namespace GalmeTor.PelmeVik.DAL
 
         static string EscapeSqlValue(object value)
         {
-            return EscapeSql(Convert.ToString(value));
+            // a date in ISO 8601, which the server reads whatever its language
+            return EscapeSql(value is DateTime data ? data.ToString("s") : Convert.ToString(value));
         }
         
         public void AggiornaValorePasswordScaduta(UtenteCloud pUte, int pValore)
@@ -445,14 +446,14 @@ namespace GalmeTor.PelmeVik.DAL
                 {
                     query = "Insert into Utenti_Tsc_Sessioni (IdTsc, Username, IpCloud, DataSessione, IndirizzoIpPubblico, NomePc, SessioneAttiva,VersioneCloudStart,CheckBandaDebole,Ping,VelocitaMb, SistemaOperativo) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}','{11}') ";
 
-                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione.ToString("s")), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.SessioneAttiva), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
+                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.SessioneAttiva), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
                         SharedSecret), Password, out ret);
                 }
                 else
                 {
                     query = " update Utenti_Tsc_Sessioni set dataSessione = '{0}', IndirizzoIpPubblico = '{1}', NomePc = '{2}', SessioneAttiva = {3},VersioneCloudStart = '{6}',CheckBandaDebole = '{7}',Ping='{8}',VelocitaMb = '{9}',IpCloud = '{10}', SistemaOperativo = '{11}' where username = '{4}' and idtsc = {5}  ";
 
-                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.DataSessione.ToString("s")), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), userSessione.SessioneAttiva, EscapeSqlValue(userSessione.Username), userSessione.IdTsc, EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.SistemaOperativo)),
+                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.DataSessione), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.NomePc), userSessione.SessioneAttiva, EscapeSqlValue(userSessione.Username), userSessione.IdTsc, EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.SistemaOperativo)),
                      SharedSecret), Password, out ret);
                 }
 
@@ -461,7 +462,7 @@ namespace GalmeTor.PelmeVik.DAL
                 {
                     query = "Insert into Utenti_Tsc_Sessioni_storico (IdTsc, Username, IpCloud, DataSessione, IndirizzoIpPubblico, IdCloud, NomePc, VersioneCloudStart,CheckBandaDebole,Ping,VelocitaMb, SistemaOperativo) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}','{11}') ";
 
-                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione.ToString("s")), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.IdCloud), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
+                    _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSqlValue(userSessione.IdTsc), EscapeSqlValue(userSessione.Username), EscapeSqlValue(userSessione.IpCloud), EscapeSqlValue(userSessione.DataSessione), EscapeSqlValue(userSessione.IndirizzoIpPubblico), EscapeSqlValue(userSessione.IdCloud), EscapeSqlValue(userSessione.NomePc), EscapeSqlValue(userSessione.VersioneCloudStart), EscapeSqlValue(userSessione.CheckBandaDebole), EscapeSqlValue(userSessione.Ping), EscapeSqlValue(userSessione.VelocitaMb), EscapeSqlValue(userSessione.SistemaOperativo)),
                         SharedSecret), Password, out ret);
                 }
                 else
