@@ -322,7 +322,7 @@ namespace GalmeTor.PelmeVik.Forms
                     else
                         AggiornaUiDownloadBackup("Controllo aggiornamenti in corso...");
 
-                    ControllaGbWebBrowser controllaGbWebBrowser = new ControllaGbWebBrowser();
+                    new ControllaGbWebBrowser();
 
 
                     if (InvokeRequired)

@@ -76,7 +76,7 @@ namespace GalmeTor.PelmeVik.Forms
 
             public void ApriMessaggio(string messaggio)
             {
-                System.Windows.Forms.MessageBox.Show((IWin32Window)_frmMain, messaggio, "GbCloud | Configurazione connessione", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(_frmMain, messaggio, "GbCloud | Configurazione connessione", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             public void ApriSplash(string messaggioSplashForm)
@@ -98,7 +98,7 @@ namespace GalmeTor.PelmeVik.Forms
             /// </summary>
             public void Dispose()
             {
-                _frmMain = (frmMain)null;
+                _frmMain = null;
             }
         }
 

@@ -44,7 +44,7 @@ namespace GalmeTor.PelmeVik.Forms
           Trace.TraceInformation("ControllaAggiornamenti error: " + ex.StackTrace);
         }
       }
-      bool flag = false;
+      bool dllAggiornata = false;
       try
       {
         File.Delete(Path.GetDirectoryName(Application.ExecutablePath) + "\\AutoUpdater.NET.dll.Canc");
@@ -67,9 +67,9 @@ namespace GalmeTor.PelmeVik.Forms
           }
         }
         else
-          flag = true;
+          dllAggiornata = true;
       }
-      catch (Exception ex)
+      catch (Exception)
       {
         if (!File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\AutoUpdater.NET.dll") && File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\AutoUpdater.NET.dll.Canc"))
           File.Copy(Path.GetDirectoryName(Application.ExecutablePath) + "\\AutoUpdater.NET.dll.Canc", Path.GetDirectoryName(Application.ExecutablePath) + "\\AutoUpdater.NET.dll");
@@ -77,7 +77,7 @@ namespace GalmeTor.PelmeVik.Forms
       AutoUpdater.LetUserSelectRemindLater = false;
       AutoUpdater.OpenDownloadPage = false;
       AutoUpdater.CurrentCulture = CultureInfo.CreateSpecificCulture("it-IT");
-      if (flag)
+      if (dllAggiornata)
         this.AgganciaEvento();
       if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\BloccaUpdate.gb"))
         return;
@@ -93,7 +93,7 @@ namespace GalmeTor.PelmeVik.Forms
         if (!File.Exists("C:\\GBCloud\\Prog\\UseWebView2.gb"))
           File.Create("C:\\GBCloud\\Prog\\UseWebView2.gb").Dispose();
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
     }
@@ -110,7 +110,7 @@ namespace GalmeTor.PelmeVik.Forms
           File.Delete("C:\\GBCloud\\Prog\\Risoluzione.gb");
         File.WriteAllText("C:\\GBCloud\\Prog\\Risoluzione.gb", this.GetRisoluzioneMonitorPrincipale());
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
     }
@@ -122,7 +122,7 @@ namespace GalmeTor.PelmeVik.Forms
       this.cmdLogin.Visible = false;
       this.cmdTerminaSessione.Visible = true;
       this.chkSavePassword.Enabled = false;
-      this.picIsOn.Image = (Image) Resources.connected;
+      this.picIsOn.Image = Resources.connected;
       this.lblStatoConnessione.Text = "Connesso";
       this.lblStatoConnessione.ForeColor = Color.Green;
       this.timerCheckSession.Enabled = true;
@@ -134,11 +134,11 @@ namespace GalmeTor.PelmeVik.Forms
     {
       try
       {
-        if (this._scaricamentoInCorso && !forzadisconnessione && MessageBox.Show((IWin32Window) this, "E' in corso lo scaricamento di un backup, annullare l'operazione?", "GB Cloud Start", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+        if (this._scaricamentoInCorso && !forzadisconnessione && MessageBox.Show(this, "E' in corso lo scaricamento di un backup, annullare l'operazione?", "GB Cloud Start", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
           return;
         if (File.Exists(this._fileIsaAperti))
         {
-          if (MessageBox.Show((IWin32Window) this, "Attenzione!!!\n\nSi sta terminando la sessione, ma l'applicazione ISA sembra essere aperta.\n\nPer evitare la perdita della posizione eventualmente creata è necessario prima chiudere l'applicazione o la ditta all'interno del software GB.\n\nSuccessivamente sarà possibile terminare la sessione senza problematiche.\n\nTerminare comunque la sessione?", "GB Cloud Start", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+          if (MessageBox.Show(this, "Attenzione!!!\n\nSi sta terminando la sessione, ma l'applicazione ISA sembra essere aperta.\n\nPer evitare la perdita della posizione eventualmente creata è necessario prima chiudere l'applicazione o la ditta all'interno del software GB.\n\nSuccessivamente sarà possibile terminare la sessione senza problematiche.\n\nTerminare comunque la sessione?", "GB Cloud Start", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
           {
             Utils.Utils.ScriviLogV2("DisconnettiSessione: file IsaAperti.gb presente, chiusura annullata " + DateTime.Now.ToString());
             return;
@@ -148,7 +148,7 @@ namespace GalmeTor.PelmeVik.Forms
           {
             File.Delete(this._fileIsaAperti);
           }
-          catch (Exception ex)
+          catch (Exception)
           {
           }
         }
@@ -156,22 +156,21 @@ namespace GalmeTor.PelmeVik.Forms
         {
           Cursor.Current = Cursors.WaitCursor;
           this.MappaDatiPerSalvataggioSessione(0, false);
-          if ((object) this._launcher != null && ((frmLauncherAzure) (object) this._launcher).Rc.Connected.ToString() == "1")
-            ((frmLauncherAzure) (object) this._launcher).Rc.RequestClose();
+          if (this._launcher != null && ((frmLauncherAzure) this._launcher).Rc.Connected.ToString() == "1")
+            ((frmLauncherAzure) this._launcher).Rc.RequestClose();
           SplashForm.OpenWithCursor(Costanti.Msg.DisconnessioneInCorso);
           HttpWebRequest httpWebRequest = (HttpWebRequest) WebRequest.Create(ControlloDomainController.GetProtocollo(this._user.TipoCloud.Trim().ToLower()) + ControlloDomainController.GetIpDcGiusto(this._user) + "/CloudServices/api/cloud/servicemethod1");
-          string str = string.Empty;
           if (ModalitaAvvio.Assistenza)
           {
             this.EnableLogin();
           }
           else
           {
-            string s = "{" + ("\"Param1\": \"" + AESUtils.Crypto.EncryptStringAES(this._user.Username, this._sharedSecret) + "\", \"Param2\": \"" + AESUtils.Crypto.EncryptStringAES(this._user.Password, this._sharedSecret) + "\"") + "}";
-            byte[] bytes = Encoding.ASCII.GetBytes(s);
+            string command = "{" + ("\"Param1\": \"" + AESUtils.Crypto.EncryptStringAES(this._user.Username, this._sharedSecret) + "\", \"Param2\": \"" + AESUtils.Crypto.EncryptStringAES(this._user.Password, this._sharedSecret) + "\"") + "}";
+            byte[] bytes = Encoding.ASCII.GetBytes(command);
             httpWebRequest.Method = "POST";
             httpWebRequest.ContentType = "application/json";
-            httpWebRequest.ContentLength = (long) bytes.Length;
+            httpWebRequest.ContentLength = bytes.Length;
             using (Stream requestStream = httpWebRequest.GetRequestStream())
               requestStream.Write(bytes, 0, bytes.Length);
             using (HttpWebResponse response = (HttpWebResponse) httpWebRequest.GetResponse())
@@ -188,13 +187,13 @@ namespace GalmeTor.PelmeVik.Forms
                     {
                       SplashForm.CloseWithCursor();
                       Cursor.Current = Cursors.Default;
-                      MessageBox.Show((IWin32Window) this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                      MessageBox.Show(this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                   } else
                   {
                     SplashForm.CloseWithCursor();
                     Cursor.Current = Cursors.Default;
-                    MessageBox.Show((IWin32Window) this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                   }
                 }
               }
@@ -203,7 +202,7 @@ namespace GalmeTor.PelmeVik.Forms
           SplashForm.CloseWithCursor();
           Cursor.Current = Cursors.Default;
           if (this._launcher != null)
-            this._launcher = (frmLauncher) null;
+            this._launcher = null;
         }
         else
         {
@@ -213,7 +212,7 @@ namespace GalmeTor.PelmeVik.Forms
             this._launcher.Rc.RequestClose();
           SplashForm.OpenWithCursor(Costanti.Msg.DisconnessioneInCorso);
           PelmeVikServiceSoapClient cloudStartServiceSoapClient = new PelmeVikServiceSoapClient();
-          cloudStartServiceSoapClient.Endpoint.Address = new EndpointAddress(string.Format("http://{0}/CloudServices/PelmeVikService.asmx", (object) this._user.CloudIpAddress));
+          cloudStartServiceSoapClient.Endpoint.Address = new EndpointAddress(string.Format("http://{0}/CloudServices/PelmeVikService.asmx", this._user.CloudIpAddress));
           ServiceMethod1Request request = new ServiceMethod1Request();
           request.Req = new RequestModel();
           request.Req.Param1 = AESUtils.Crypto.EncryptStringAES(this._user.Username, this._sharedSecret);
@@ -222,12 +221,12 @@ namespace GalmeTor.PelmeVik.Forms
           {
             if (forzadisconnessione)
             {
-              this._thread = new Thread(new ThreadStart(this.ForzaDisconnessione));
+              this._thread = new Thread(this.ForzaDisconnessione);
               this._thread.Start();
             }
             this._launcher.Close();
             this._launcherChiuso = true;
-            this._launcher = (frmLauncher) null;
+            this._launcher = null;
           }
           ServiceMethod1Response serviceMethod1Response = cloudStartServiceSoapClient.ServiceMethod1(request);
           Cursor.Current = Cursors.Default;
@@ -235,7 +234,7 @@ namespace GalmeTor.PelmeVik.Forms
           if (serviceMethod1Response.ReturnMessage == "OK")
             this.EnableLogin();
           else
-            MessageBox.Show((IWin32Window) this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
       }
       catch (Exception ex)
@@ -243,7 +242,7 @@ namespace GalmeTor.PelmeVik.Forms
         Trace.TraceInformation("Errore durante la disconnessione " + DateTime.Now.ToString() + " " + ex.StackTrace);
         SplashForm.CloseWithCursor();
         Cursor.Current = Cursors.Default;
-        MessageBox.Show((IWin32Window) this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, "Si è verificato un errore durante la disconnessione!", "GB Cloud Start", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -254,7 +253,7 @@ namespace GalmeTor.PelmeVik.Forms
       this.cmdLogin.Visible = true;
       this.cmdTerminaSessione.Visible = false;
       this.chkSavePassword.Enabled = true;
-      this.picIsOn.Image = (Image) Resources.disconnected;
+      this.picIsOn.Image = Resources.disconnected;
       this.lblStatoConnessione.Text = "Disconnesso";
       this.lblStatoConnessione.ForeColor = Color.Red;
       this.timerCheckSession.Enabled = false;
@@ -269,7 +268,7 @@ namespace GalmeTor.PelmeVik.Forms
       {
         File.Create("C:\\GBCloud\\Prog\\VersioneGbWebBrowser.gb").Dispose();
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
       try
@@ -277,7 +276,7 @@ namespace GalmeTor.PelmeVik.Forms
         if (File.Exists(this._fileIsaAperti))
           File.Delete(this._fileIsaAperti);
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
       this._connessioneOK = this.IsInternetAvailable();
@@ -290,17 +289,15 @@ namespace GalmeTor.PelmeVik.Forms
           File.Delete("C:\\GBCloud\\Messaggi\\ChiusuraGbPerUpdate.Msg");
         if (File.Exists("C:\\GBCloud\\Prog\\ChiusuraGbPerUpdate.Ok"))
           File.Delete("C:\\GBCloud\\Prog\\ChiusuraGbPerUpdate.Ok");
-        string path = "C:\\GBCloud\\Prog\\VersionGbCloud.gb";
-        string s = Application.ProductVersion;
-        using (FileStream fileStream = File.Create(path))
+        using (FileStream fileStream = File.Create("C:\\GBCloud\\Prog\\VersionGbCloud.gb"))
         {
-          char[] chars = s.ToCharArray();
+          char[] chars = Application.ProductVersion.ToCharArray();
           fileStream.Write(Encoding.UTF8.GetBytes(chars), 0, chars.Length);
         }
         if (!File.Exists(this._pathDllSevenZipSharp) && this._connessioneOK)
           new WebClient().DownloadFile(this._pathServerDllSevenZipSharp, this._pathDllSevenZipSharp);
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
       if (this._connessioneOK)
@@ -314,7 +311,7 @@ namespace GalmeTor.PelmeVik.Forms
             this.ScaricaFilesWordPad();
           }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
         }
       }
@@ -330,18 +327,18 @@ namespace GalmeTor.PelmeVik.Forms
       }
       this.notifyIcon.Text = "PelmeVik";
       this.notifyIcon.Visible = true;
-      this._controllaFile.Run((Form) this, this.Opz.Opzioni.PathFilePDF);
-      this._controllaTelematici.Run((Form) this, this.Opz.Opzioni.PathFileTelematici);
+      this._controllaFile.Run(this, this.Opz.Opzioni.PathFilePDF);
+      this._controllaTelematici.Run(this, this.Opz.Opzioni.PathFileTelematici);
       if (!Directory.Exists(this.Opz.Opzioni.PathFileMessaggi))
         Directory.CreateDirectory(this.Opz.Opzioni.PathFileMessaggi);
-      this._controllaMessaggi.Run((Form) this, this.Opz.Opzioni.PathFileMessaggi);
+      this._controllaMessaggi.Run(this, this.Opz.Opzioni.PathFileMessaggi);
       this.fsw.Path = Settings.Default.PathFileMessaggi;
-      this._controllaFatturaElettronica.Run((Form) this, this.Opz.Opzioni.PathFatturaElettronica);
+      this._controllaFatturaElettronica.Run(this, this.Opz.Opzioni.PathFatturaElettronica);
       if (!Directory.Exists(this.Opz.Opzioni.PathDownload))
         Directory.CreateDirectory(this.Opz.Opzioni.PathDownload);
-      this._controllaDownload.Run((Form) this, this.Opz.Opzioni.PathDownload);
-      this._controllaSupporto.Run((Form) this, this.Opz.Opzioni.PathFileSupporto);
-      this._controllaServiziMassiviAde.Run((Form) this, this.Opz.Opzioni.PathFileServiziMassiviAde);
+      this._controllaDownload.Run(this, this.Opz.Opzioni.PathDownload);
+      this._controllaSupporto.Run(this, this.Opz.Opzioni.PathFileSupporto);
+      this._controllaServiziMassiviAde.Run(this, this.Opz.Opzioni.PathFileServiziMassiviAde);
       try
       {
         foreach (Process process in Process.GetProcesses())
@@ -355,7 +352,7 @@ namespace GalmeTor.PelmeVik.Forms
         RegistryWrapper registryWrapper = new RegistryWrapper();
         this._minutiInattivita = Convert.ToInt32(registryWrapper.Read("GBMinutiInattivita"));
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
       try
@@ -365,18 +362,18 @@ namespace GalmeTor.PelmeVik.Forms
         if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Startup) + "\\GBCloudPrint.lnk"))
           File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.Startup) + "\\GBCloudPrint.lnk");
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
       this.EnableLogin();
       this.CheckForStoredCredential();
-      new Thread(new ThreadStart(this.TestConnessione))
+      new Thread(this.TestConnessione)
       {
         IsBackground = true
       }.Start();
       OperatingSystem osVersion = Environment.OSVersion;
       if (osVersion.Version.Major == 6 && osVersion.Version.Minor < 2)
-        MessageBox.Show((IWin32Window) this, "E' stato rilevato un sistema operativo non più supportato da Microsoft (Windows 7).\n\nPrima di continuare è necessario accertarsi che siano stati effettuati tutti gli aggiornamenti di Windows.\n\nIn caso contrario il GBCloud potrebbe non funzionare correttamente.\n\nSi ricorda che GalmeTor non garantisce più aggiornamenti ed assistenza per questo sistema operativo dopo il 31/05/2023. Si invita pertanto ad aggiornare il sistema operativo ad una versione successiva (consigliato Windows 11).", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(this, "E' stato rilevato un sistema operativo non più supportato da Microsoft (Windows 7).\n\nPrima di continuare è necessario accertarsi che siano stati effettuati tutti gli aggiornamenti di Windows.\n\nIn caso contrario il GBCloud potrebbe non funzionare correttamente.\n\nSi ricorda che GalmeTor non garantisce più aggiornamenti ed assistenza per questo sistema operativo dopo il 31/05/2023. Si invita pertanto ad aggiornare il sistema operativo ad una versione successiva (consigliato Windows 11).", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       if (File.Exists(this._fileAccediComeAssistenzaGB))
       {
         try
@@ -385,11 +382,11 @@ namespace GalmeTor.PelmeVik.Forms
           if (ipAddressV2 == this._indirizzoIPinterno || ipAddressV2 == this._indirizzoIPinterno2)
             this.chkAssistenzaGB.Visible = true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
         }
       }
-      frmMain._timerUpdate.Elapsed += (ElapsedEventHandler) ((sender, e) => this.CheckForUpdates(this._currentVersion));
+      frmMain._timerUpdate.Elapsed += (sender, e) => this.CheckForUpdates(this._currentVersion);
       frmMain._timerUpdate.Start();
     }
 
@@ -402,9 +399,9 @@ namespace GalmeTor.PelmeVik.Forms
         try
         {
           string fileName = Path.GetFileName(fileDaScaricareSempre);
-          string str = Path.Combine(this._cartellaDiDestinazione, fileName);
+          string zipPath = Path.Combine(this._cartellaDiDestinazione, fileName);
           using (WebClient webClient = new WebClient())
-            webClient.DownloadFile("https://" + fileDaScaricareSempre, str);
+            webClient.DownloadFile("https://" + fileDaScaricareSempre, zipPath);
           string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
           string path = Path.Combine(this._cartellaDiDestinazione, fileNameWithoutExtension);
           if (File.Exists(path))
@@ -419,15 +416,13 @@ namespace GalmeTor.PelmeVik.Forms
               Console.WriteLine("Errore durante l'eliminazione del file " + fileNameWithoutExtension + ": " + ex.Message);
             }
           }
-          string zipPath = str;
-          string destinationDirectoryName = this._cartellaDiDestinazione;
           try
           {
-            ZipFile.ExtractToDirectory(zipPath, destinationDirectoryName);
+            ZipFile.ExtractToDirectory(zipPath, this._cartellaDiDestinazione);
             Console.WriteLine("File " + fileName + " estratto con successo.");
             File.Delete(zipPath);
           }
-          catch (InvalidDataException ex)
+          catch (InvalidDataException)
           {
             Console.WriteLine("Il file non è un archivio ZIP valido.");
           }
@@ -453,10 +448,10 @@ namespace GalmeTor.PelmeVik.Forms
 
       using (WebClient webClient = new WebClient())
       {
-        foreach (string str in this._listaFileWordpadServer)
+        foreach (string fileServer in this._listaFileWordpadServer)
         {
-          string str1 = str.Replace("downloads.example/ftpnet/Prog/Wordpad/", "");
-          string zipPath = Path.Combine(cartelladiDestinazione, str1);
+          string nomeFile = fileServer.Replace("downloads.example/ftpnet/Prog/Wordpad/", "");
+          string zipPath = Path.Combine(cartelladiDestinazione, nomeFile);
           string directoryName = Path.GetDirectoryName(zipPath);
           if (!Directory.Exists(directoryName))
           {
@@ -471,23 +466,23 @@ namespace GalmeTor.PelmeVik.Forms
           {
             try
             {
-              webClient.DownloadFile("https://" + str, zipPath);
-                Console.WriteLine("Scaricato: " + str1);
+              webClient.DownloadFile("https://" + fileServer, zipPath);
+                Console.WriteLine("Scaricato: " + nomeFile);
                 if (Path.GetExtension(zipPath).ToLower() == ".zip")
                 {
                   ZipFile.ExtractToDirectory(zipPath, directoryName);
-                  Console.WriteLine("Scompattato: " + str1);
+                  Console.WriteLine("Scompattato: " + nomeFile);
                   System.IO.File.Delete(zipPath);
                 }
             }
             catch (Exception ex)
             {
-              Console.WriteLine("Errore durante il download o l'estrazione di " + str1 + ": " + ex.Message);
+              Console.WriteLine("Errore durante il download o l'estrazione di " + nomeFile + ": " + ex.Message);
             }
           }
           else
           {
-            Console.WriteLine(str1 + " già presente senza .zip.");
+            Console.WriteLine(nomeFile + " già presente senza .zip.");
           }
         }
       }
@@ -500,10 +495,10 @@ namespace GalmeTor.PelmeVik.Forms
         frmMain._timerUpdate.Stop();
         using (WebClient webClient = new WebClient())
         {
-          string str = XDocument.Parse(webClient.DownloadString(frmMain.xmlUrlUltimaVersione)).Root.Element((XName) "version").Value;
-          Console.WriteLine("Ultima versione disponibile: " + str);
-          if (frmMain.IsNewVersionAvailable(currentVersion, str))
-            MessageBox.Show((IWin32Window) this, "È disponibile una nuova versione dell'applicazione, chiudere e riaprire PelmeVik per installare l'ultima versione.", "GB - Aggiornamento disponibile", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+          string ultimaVersione = XDocument.Parse(webClient.DownloadString(frmMain.xmlUrlUltimaVersione)).Root.Element("version").Value;
+          Console.WriteLine("Ultima versione disponibile: " + ultimaVersione);
+          if (frmMain.IsNewVersionAvailable(currentVersion, ultimaVersione))
+            MessageBox.Show(this, "È disponibile una nuova versione dell'applicazione, chiudere e riaprire PelmeVik per installare l'ultima versione.", "GB - Aggiornamento disponibile", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
       }
       catch (Exception ex)
@@ -523,18 +518,18 @@ namespace GalmeTor.PelmeVik.Forms
 
     private static string GetIPAddressV2()
     {
-      string str = "";
-      using (WebResponse responses = WebRequest.Create("http://checkip.dyndns.org/").GetResponse())
+      string risposta = "";
+      using (WebResponse response = WebRequest.Create("http://checkip.dyndns.org/").GetResponse())
       {
-        using (StreamReader streamReader = new StreamReader(responses.GetResponseStream()))
+        using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
         {
-          str = streamReader.ReadToEnd();
+          risposta = streamReader.ReadToEnd();
         }
       }
-      int num1 = str.IndexOf("Address: ") + 9;
-      int num2 = str.LastIndexOf("</body>");
-      str = str.Substring(num1, num2 - num1);
-      return str;
+      int inizio = risposta.IndexOf("Address: ") + 9;
+      int fine = risposta.LastIndexOf("</body>");
+      risposta = risposta.Substring(inizio, fine - inizio);
+      return risposta;
     }
 
     private void ForzaDisconnessione()
@@ -553,20 +548,20 @@ namespace GalmeTor.PelmeVik.Forms
         {
           if (process.MainModule.ModuleName.Contains("PelmeVik"))
           {
-            this.BeginInvoke(new System.Action((() => MessageBox.Show((IWin32Window) this, "La sessione è stata disconnessa su richiesta di un altro utente per eseguire la procedura di Update.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation))));
+            this.BeginInvoke(new Action(() => MessageBox.Show(this, "La sessione è stata disconnessa su richiesta di un altro utente per eseguire la procedura di Update.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation)));
             try
             {
               File.Delete("c:\\gbcloud\\messaggi\\AnnullatoChiusuraGbPerUpdate.gb");
               File.Delete("c:\\gbcloud\\messaggi\\ChiusuraGbPerUpdate.Msg");
               File.Delete("c:\\gbcloud\\prog\\ChiusuraGbPerUpdate.Ok");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             process.Kill();
           }
         }
-        catch (Win32Exception ex)
+        catch (Win32Exception)
         {
         }
       }
@@ -579,31 +574,28 @@ namespace GalmeTor.PelmeVik.Forms
         return string.Empty;
       try
       {
-        string empty = string.Empty;
+        string dataBackup = string.Empty;
         // the nearest of the listed days is the next backup
         int prossimo = 7;
         if (schedulazione.Length > 0)
         {
-          string[] strArray1 = schedulazione.Split(';');
-          if (strArray1.Length > 1)
+          string[] parti = schedulazione.Split(';');
+          if (parti.Length > 1)
           {
-            string[] strArray2 = strArray1[1].Split(':');
-            if (strArray2.Length > 1)
+            string[] giorni = parti[1].Split(':');
+            if (giorni.Length > 1)
             {
-              foreach (string s in strArray2)
+              foreach (string giorno in giorni)
               {
-                if (!string.IsNullOrEmpty(s))
+                if (!string.IsNullOrEmpty(giorno))
                 {
                   for (int index = 0; index <= 6; ++index)
                   {
-                    DateTime now = DateTime.Now;
-                    DateTime dateTime = now.AddDays((double) index);
-                    if (index < prossimo && dateTime.DayOfWeek.ToString() == this.GetGiornoSettimana(Convert.ToInt32(s)))
+                    DateTime dateTime = DateTime.Now.AddDays(index);
+                    if (index < prossimo && dateTime.DayOfWeek.ToString() == this.GetGiornoSettimana(Convert.ToInt32(giorno)))
                     {
                       prossimo = index;
-                      now = DateTime.Now;
-                      dateTime = now.AddDays((double) index);
-                      empty = dateTime.ToShortDateString();
+                      dataBackup = dateTime.ToShortDateString();
                       break;
                     }
                   }
@@ -612,9 +604,9 @@ namespace GalmeTor.PelmeVik.Forms
             }
           }
         }
-        return empty;
+        return dataBackup;
       }
-      catch (Exception ex)
+      catch (Exception)
       {
         return string.Empty;
       }
@@ -622,39 +614,39 @@ namespace GalmeTor.PelmeVik.Forms
 
     private string GetGiornoSettimana(int pGiornoBackup)
     {
-      string empty = string.Empty;
+      string giorno = string.Empty;
       try
       {
         switch (pGiornoBackup)
         {
           case 1:
-            empty = "Monday";
+            giorno = "Monday";
             break;
           case 2:
-            empty = "Tuesday";
+            giorno = "Tuesday";
             break;
           case 3:
-            empty = "Wednesday";
+            giorno = "Wednesday";
             break;
           case 4:
-            empty = "Thursday";
+            giorno = "Thursday";
             break;
           case 5:
-            empty = "Friday";
+            giorno = "Friday";
             break;
           case 6:
-            empty = "Saturday";
+            giorno = "Saturday";
             break;
           case 7:
-            empty = "Sunday";
+            giorno = "Sunday";
             break;
         }
       }
-      catch (Exception ex)
+      catch (Exception)
       {
         return string.Empty;
       }
-      return empty;
+      return giorno;
     }
 
     private string GetRisoluzioneMonitorPrincipale()
@@ -664,7 +656,7 @@ namespace GalmeTor.PelmeVik.Forms
         Size displayResolution = GetDisplayResolution();
         return displayResolution.Width.ToString() + "x" + displayResolution.Height.ToString();
       }
-      catch (Exception ex)
+      catch (Exception)
       {
       }
       return string.Empty;
