@@ -293,7 +293,7 @@ namespace PelmeVik.Tests
             var log = Path.Combine(Environment.CurrentDirectory, "programmi-stub.log");
             File.Delete(log);
             var p = new PelmeVikAvvio();
-            p.Controllo<Button>("button3").PerformClick();
+            p.Controllo<Button>("cmdControlloRemoto").PerformClick();
             p.Controllo<Button>("cmdGBSupporto").PerformClick();
             PelmeVikAvvio.Attendi(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
             Assert.Equal(new[] { "ControlloRemoto", "GBSupporto" }, File.ReadAllLines(log).Select(r => r.Trim()).OrderBy(r => r));

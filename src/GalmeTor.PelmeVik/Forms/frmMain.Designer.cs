@@ -12,9 +12,9 @@ namespace GalmeTor.PelmeVik.Forms
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private Button button2;
+        private Button cmdTestReg;
         private Timer timer;
-        private Button button1;
+        private Button cmdAvviaPagheGB;
 
         #region Codice generato da Progettazione Windows Form
 
@@ -27,11 +27,11 @@ namespace GalmeTor.PelmeVik.Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
-            this.button2 = new System.Windows.Forms.Button();
+            this.cmdTestReg = new System.Windows.Forms.Button();
             this.timer = new System.Windows.Forms.Timer(this.components);
-            this.button1 = new System.Windows.Forms.Button();
+            this.cmdAvviaPagheGB = new System.Windows.Forms.Button();
             this.label7 = new System.Windows.Forms.Label();
-            this.button3 = new System.Windows.Forms.Button();
+            this.cmdControlloRemoto = new System.Windows.Forms.Button();
             this.lblVersion = new System.Windows.Forms.Label();
             this.timerCheckSession = new System.Windows.Forms.Timer(this.components);
             this.cboServer = new System.Windows.Forms.ComboBox();
@@ -120,35 +120,35 @@ namespace GalmeTor.PelmeVik.Forms
             ((System.ComponentModel.ISupportInitialize)(this.picIsOn)).BeginInit();
             this.SuspendLayout();
             // 
-            // button2
+            // cmdTestReg
             // 
-            this.button2.Font = new System.Drawing.Font("Segoe UI", 8F);
-            this.button2.ForeColor = System.Drawing.Color.Black;
-            this.button2.Location = new System.Drawing.Point(476, 5);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(90, 25);
-            this.button2.TabIndex = 4;
-            this.button2.Text = "Test Reg";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Visible = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.cmdTestReg.Font = new System.Drawing.Font("Segoe UI", 8F);
+            this.cmdTestReg.ForeColor = System.Drawing.Color.Black;
+            this.cmdTestReg.Location = new System.Drawing.Point(476, 5);
+            this.cmdTestReg.Name = "cmdTestReg";
+            this.cmdTestReg.Size = new System.Drawing.Size(90, 25);
+            this.cmdTestReg.TabIndex = 4;
+            this.cmdTestReg.Text = "Test Reg";
+            this.cmdTestReg.UseVisualStyleBackColor = true;
+            this.cmdTestReg.Visible = false;
+            this.cmdTestReg.Click += new System.EventHandler(this.cmdTestReg_Click);
             // 
             // timer
             // 
             this.timer.Enabled = true;
             this.timer.Interval = 5000;
-            this.timer.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timer.Tick += new System.EventHandler(this.timer_Tick);
             // 
-            // button1
+            // cmdAvviaPagheGB
             // 
-            this.button1.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(27, 13);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(225, 35);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Avvia Paghe GB";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.cmdAvviaPagheGB.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmdAvviaPagheGB.Location = new System.Drawing.Point(27, 13);
+            this.cmdAvviaPagheGB.Name = "cmdAvviaPagheGB";
+            this.cmdAvviaPagheGB.Size = new System.Drawing.Size(225, 35);
+            this.cmdAvviaPagheGB.TabIndex = 0;
+            this.cmdAvviaPagheGB.Text = "Avvia Paghe GB";
+            this.cmdAvviaPagheGB.UseVisualStyleBackColor = true;
+            this.cmdAvviaPagheGB.Click += new System.EventHandler(this.cmdAvviaPagheGB_Click);
             // 
             // label7
             // 
@@ -163,16 +163,16 @@ namespace GalmeTor.PelmeVik.Forms
             this.label7.Text = "Questa funzionalità è disponibile solo per gli utenti abilitati";
             this.label7.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // button3
+            // cmdControlloRemoto
             // 
-            this.button3.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button3.Location = new System.Drawing.Point(27, 13);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(225, 35);
-            this.button3.TabIndex = 0;
-            this.button3.Text = "Controllo Remoto";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click_1);
+            this.cmdControlloRemoto.Font = new System.Drawing.Font("Segoe UI", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmdControlloRemoto.Location = new System.Drawing.Point(27, 13);
+            this.cmdControlloRemoto.Name = "cmdControlloRemoto";
+            this.cmdControlloRemoto.Size = new System.Drawing.Size(225, 35);
+            this.cmdControlloRemoto.TabIndex = 0;
+            this.cmdControlloRemoto.Text = "Controllo Remoto";
+            this.cmdControlloRemoto.UseVisualStyleBackColor = true;
+            this.cmdControlloRemoto.Click += new System.EventHandler(this.cmdControlloRemoto_Click);
             // 
             // lblVersion
             // 
@@ -252,7 +252,7 @@ namespace GalmeTor.PelmeVik.Forms
             this.cmdAggiornaTest.Size = new System.Drawing.Size(32, 29);
             this.cmdAggiornaTest.TabIndex = 8;
             this.cmdAggiornaTest.UseVisualStyleBackColor = false;
-            this.cmdAggiornaTest.Click += new System.EventHandler(this.button4_Click_1);
+            this.cmdAggiornaTest.Click += new System.EventHandler(this.cmdAggiornaTest_Click);
             // 
             // ping4
             // 
@@ -385,7 +385,7 @@ namespace GalmeTor.PelmeVik.Forms
             this.button4.Text = "button4";
             this.button4.UseVisualStyleBackColor = true;
             this.button4.Visible = false;
-            this.button4.Click += new System.EventHandler(this.button4_Click_2);
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // tmrCapsLock
             // 
@@ -440,7 +440,7 @@ namespace GalmeTor.PelmeVik.Forms
             this.grbxMessaggio.Controls.Add(this.lblMonitor);
             this.grbxMessaggio.Controls.Add(this.lblServer);
             this.grbxMessaggio.Controls.Add(this.cboServer);
-            this.grbxMessaggio.Controls.Add(this.button2);
+            this.grbxMessaggio.Controls.Add(this.cmdTestReg);
             this.grbxMessaggio.Controls.Add(this.lblMessaggioAttenzione);
             this.grbxMessaggio.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.grbxMessaggio.Font = new System.Drawing.Font("Segoe UI Semibold", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -451,7 +451,7 @@ namespace GalmeTor.PelmeVik.Forms
             this.grbxMessaggio.TabIndex = 5;
             this.grbxMessaggio.TabStop = false;
             this.grbxMessaggio.Text = "Attenzione";
-            this.grbxMessaggio.VisibleChanged += new System.EventHandler(this.gbMessaggio_VisibleChanged);
+            this.grbxMessaggio.VisibleChanged += new System.EventHandler(this.grbxMessaggio_VisibleChanged);
             // 
             // lblMessaggioAttenzione
             // 
@@ -649,7 +649,7 @@ namespace GalmeTor.PelmeVik.Forms
             // 
             // pnlDx3
             // 
-            this.pnlDx3.Controls.Add(this.button3);
+            this.pnlDx3.Controls.Add(this.cmdControlloRemoto);
             this.pnlDx3.Location = new System.Drawing.Point(314, 212);
             this.pnlDx3.Name = "pnlDx3";
             this.pnlDx3.Size = new System.Drawing.Size(278, 60);
@@ -657,7 +657,7 @@ namespace GalmeTor.PelmeVik.Forms
             // 
             // pnlDx2
             // 
-            this.pnlDx2.Controls.Add(this.button1);
+            this.pnlDx2.Controls.Add(this.cmdAvviaPagheGB);
             this.pnlDx2.Controls.Add(this.label7);
             this.pnlDx2.Location = new System.Drawing.Point(314, 97);
             this.pnlDx2.Name = "pnlDx2";
@@ -981,7 +981,7 @@ namespace GalmeTor.PelmeVik.Forms
         #endregion
 
         private Label label7;
-        private Button button3;
+        private Button cmdControlloRemoto;
         private Label lblVersion;
         private Timer timerCheckSession;
         private ComboBox cboServer;

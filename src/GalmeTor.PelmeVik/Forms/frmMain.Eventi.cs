@@ -359,7 +359,7 @@ namespace GalmeTor.PelmeVik.Forms
             EnableLogin();
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timer_Tick(object sender, EventArgs e)
         {
             ControllaMessaggio();
         }
@@ -431,7 +431,7 @@ namespace GalmeTor.PelmeVik.Forms
 
         private void txtPassword_Leave(object sender, EventArgs e) => linePassword.BackColor = Color.Black;
 
-        private void button4_Click_1(object sender, EventArgs e) => AvviaTestConnessione();
+        private void cmdAggiornaTest_Click(object sender, EventArgs e) => AvviaTestConnessione();
 
         private void tmrConnessione_Tick(object sender, EventArgs e) => AvviaTestConnessione();
 
@@ -481,14 +481,14 @@ namespace GalmeTor.PelmeVik.Forms
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void cmdAvviaPagheGB_Click(object sender, EventArgs e)
         {
             var indirizzo = new DalWrapper().GetIndirizzo(txtUtente.Text.Trim());
             AvviaProgramma(this, Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "MiveRix.exe"),
                 $"ServerElea={indirizzo.IndirizzoIp},PortaIp={indirizzo.Porta}");
         }
 
-        private void button3_Click_1(object sender, EventArgs e) => AvviaProgramma(this, Settings.Default.PathControlloRemoto);
+        private void cmdControlloRemoto_Click(object sender, EventArgs e) => AvviaProgramma(this, Settings.Default.PathControlloRemoto);
 
         private void cmdGBSupporto_Click(object sender, EventArgs e) => AvviaProgramma(this, Settings.Default.PathGBSupporto);
 
@@ -538,16 +538,16 @@ namespace GalmeTor.PelmeVik.Forms
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void cmdTestReg_Click(object sender, EventArgs e)
         {
             MessageBox.Show(this, "GBMinutiInattivita: " + new RegistryWrapper().Read("GBMinutiInattivita"), "Test Reg");
         }
 
-        private void button4_Click_2(object sender, EventArgs e)
+        private void button4_Click(object sender, EventArgs e)
         {
         }
 
-        private void gbMessaggio_VisibleChanged(object sender, EventArgs e)
+        private void grbxMessaggio_VisibleChanged(object sender, EventArgs e)
         {
         }
 
