@@ -360,10 +360,10 @@ return true;
                         }
                         else
                         {
-                            Type strType = Type.GetTypeFromProgID("InternetExplorer.Application");
-                            if (strType != null)
+                            Type ieType = Type.GetTypeFromProgID("InternetExplorer.Application");
+                            if (ieType != null)
                             {
-                                if (Activator.CreateInstance(strType) is SHDocVw.InternetExplorer objIe)
+                                if (Activator.CreateInstance(ieType) is SHDocVw.InternetExplorer objIe)
                                 {
                                     object oEmpty = string.Empty;
                                     var protocolloUtilizzato = Utility.IpServerElea.All(c => Char.IsDigit(c) || c == '.') == true ? "http" : "https";

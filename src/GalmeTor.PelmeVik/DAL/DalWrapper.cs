@@ -279,20 +279,20 @@ namespace GalmeTor.PelmeVik.DAL
                 const string query = "Select * from Utenti_Tsc_Dettaglio where Username='{0}'";
                 DataSet ds = _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query, EscapeSql(username)),
                     SharedSecret), Password, out ret);
-                string info = string.Empty;
+                string licenza = string.Empty;
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     DataRow row = ds.Tables[0].Rows[0];
 
                     if (row != null)
                     {
-                        info = row["Licenza"].ToString();
+                        licenza = row["Licenza"].ToString();
                     }
-                    if (info.Length > 0)
+                    if (licenza.Length > 0)
                     {
                         const string query2 = "SELECT IpServer,PortaIp FROM Tab_Ute LEFT OUTER JOIN Tab_Ute_Licenza_Paghe on Tab_Ute.PRG_UTE = Tab_Ute_Licenza_Paghe.PRG_UTE WHERE Tab_Ute.DES_LIC = '{0}'";
 
-                        DataSet ds2 = _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query2, EscapeSql(info)),
+                        DataSet ds2 = _client.GB_Execute_Query_DS(Crypto.EncryptStringAES(string.Format(query2, EscapeSql(licenza)),
                             SharedSecret), Password, out ret);
                         if (ds2.Tables[0].Rows.Count > 0)
                         {

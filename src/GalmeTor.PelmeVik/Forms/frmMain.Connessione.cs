@@ -140,7 +140,7 @@ namespace GalmeTor.PelmeVik.Forms
                 using (var observer = new ControlloConnessioneObserver(this))
                 using (var connessioneRdpChecker =
                     new ConnessioneRdpChecker(timeout: TimeSpan.FromMinutes(2), sleepInterval: TimeSpan.FromSeconds(3),
-                        ipLocale: _user.CloudIpAddress, porta: _user.Porta, iproe: observer))
+                        ipLocale: _user.CloudIpAddress, porta: _user.Porta, observer: observer))
                 {
                     connessioneRdpChecker.VerificaConnessione();
                 }

@@ -18,13 +18,13 @@ namespace GalmeTor.PelmeVik.Utils
         private readonly int _porta;
         private IControlloConnessioneObserver _observer;
 
-        public ConnessioneRdpChecker(TimeSpan timeout, TimeSpan sleepInterval, string ipLocale, int porta, IControlloConnessioneObserver iproe)
+        public ConnessioneRdpChecker(TimeSpan timeout, TimeSpan sleepInterval, string ipLocale, int porta, IControlloConnessioneObserver observer)
         {
             _timeout = timeout;
             _sleepInterval = sleepInterval;
             _ipLocale = ipLocale;
             _porta = porta;
-            _observer = iproe;
+            _observer = observer;
         }
 
         public bool VerificaConnessione()
