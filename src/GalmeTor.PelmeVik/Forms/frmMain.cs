@@ -81,7 +81,7 @@ namespace GalmeTor.PelmeVik.Forms
         this.AgganciaEvento();
       if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\BloccaUpdate.gb"))
         return;
-      AutoUpdater.Start(frmMain.xmlUrlUltimaVersione);
+      AutoUpdater.Start(xmlUrlUltimaVersione);
     }
 
     private void ControllaBetaWebView2(UtenteCloud utente)
@@ -386,8 +386,8 @@ namespace GalmeTor.PelmeVik.Forms
         {
         }
       }
-      frmMain._timerUpdate.Elapsed += (sender, e) => this.CheckForUpdates(this._currentVersion);
-      frmMain._timerUpdate.Start();
+      _timerUpdate.Elapsed += (sender, e) => this.CheckForUpdates(this._currentVersion);
+      _timerUpdate.Start();
     }
 
     public void ScaricaEScompattaFile()
@@ -492,12 +492,12 @@ namespace GalmeTor.PelmeVik.Forms
     {
       try
       {
-        frmMain._timerUpdate.Stop();
+        _timerUpdate.Stop();
         using (WebClient webClient = new WebClient())
         {
-          string ultimaVersione = XDocument.Parse(webClient.DownloadString(frmMain.xmlUrlUltimaVersione)).Root.Element("version").Value;
+          string ultimaVersione = XDocument.Parse(webClient.DownloadString(xmlUrlUltimaVersione)).Root.Element("version").Value;
           Console.WriteLine("Ultima versione disponibile: " + ultimaVersione);
-          if (frmMain.IsNewVersionAvailable(currentVersion, ultimaVersione))
+          if (IsNewVersionAvailable(currentVersion, ultimaVersione))
             MessageBox.Show(this, "È disponibile una nuova versione dell'applicazione, chiudere e riaprire PelmeVik per installare l'ultima versione.", "GB - Aggiornamento disponibile", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
       }
@@ -507,7 +507,7 @@ namespace GalmeTor.PelmeVik.Forms
       }
       finally
       {
-        frmMain._timerUpdate.Start();
+        _timerUpdate.Start();
       }
     }
 
